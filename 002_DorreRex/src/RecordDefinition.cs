@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Ebcdic;
+using static DorreRex.Ebcdic;
 using System.Text.RegularExpressions;
 
 namespace DorreRex

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Ebcdic;
+using static DorreRex.Ebcdic;
 
 namespace DorreRex
 {
@@ -25,7 +25,7 @@ namespace DorreRex
             }
             else
             {
-                Ptr = new E1S5R2(Ebcdic.Ebcdic.GetLong(buf, nOffset + nLength, 4));
+                Ptr = new E1S5R2(Ebcdic.GetLong(buf, nOffset + nLength, 4));
                 Key = new byte[nLength];
                 Array.Copy(buf, nOffset, Key, 0, nLength);
             }

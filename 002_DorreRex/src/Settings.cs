@@ -49,6 +49,7 @@ namespace DorreRex
         public string m_validFileNameChar = "_";                // 保存には使用できないが代替できる文字
         public string m_convertYear = "";                       // 保存時に西暦化する場合に使用する。
         public ESPLKEISENMODE m_splKeisenMode = ESPLKEISENMODE.DEFAULT; // 見出し罫線を変更?
+        public string m_splKeisenTeigi = "";                    // 定義モードの見出し罫線
         public bool m_updateRequired = true;
         public string m_fenvinixNames = "";
         public string m_defineSysSpdir = "";
@@ -112,7 +113,7 @@ namespace DorreRex
                 default:
                     // Any other mode falls back to the stored definition on the current settings
                     // instance.
-                    strKeisenDef = Ebcdic.ThisSettings.SplKeisenDef;
+                    strKeisenDef = Ebcdic.ThisSettings.SplKeisenTeigi;
                     break;
                 }
 
@@ -124,7 +125,7 @@ namespace DorreRex
                 // 定義モードのときだけ設定する。
                 if (Ebcdic.ThisSettings.SplKeisenMode == ESPLKEISENMODE.TEIGI)
                 {
-                    Ebcdic.ThisSettings.SplKeisenDef = value;
+                    Ebcdic.ThisSettings.SplKeisenTeigi = value;
                 }
             }
         }
@@ -484,6 +485,11 @@ namespace DorreRex
         {
             get { return m_splKeisenMode; }
             set { m_splKeisenMode = value; }
+        }
+        public virtual string SplKeisenTeigi
+        {
+            get { return m_splKeisenTeigi; }
+            set { m_splKeisenTeigi = value; }
         }
         public virtual bool UpdateRequired
         {
