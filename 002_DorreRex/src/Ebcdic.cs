@@ -10,7 +10,7 @@ namespace DorreRex
     /// 1バイト文字は英数カナの EBCDIC で、TblEBCtoJIS がその JIS X 0201 (8ビット) の値を引く。
     /// 漢字は2バイトで、1バイト目は1バイト文字に使われていないコードで、TblEBC2toJIS が JIS X 0208
     /// の区 (0x21-) を引く。2バイト目は JIS の点 (0x21-0x7E) を1バイト文字と同じ表で引く。
-    /// 例: 「漢」は JIS 0x3441 で、1バイト目 0x1B (区 0x34)、2バイト目 0xC1 ('A')。
+    /// 例: 「漢」は JIS 0x3441 で、1バイト目 0x17 (区 0x34)、2バイト目 0xC1 ('A')。
     /// </remarks>
     public static class Ebcdic
     {

@@ -39,6 +39,7 @@ namespace DorreRex
                     {//接続失敗または、イメージパス名で定義されていない
                         // Stops at the first failing entry, so later entries are never connected
                         // or checked.
+                        bRet = false;
                         break;
                     }
                     bRet = System.IO.File.Exists(m.ImagePathName);
