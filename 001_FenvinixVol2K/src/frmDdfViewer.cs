@@ -866,8 +866,8 @@ namespace FenvinixVol2K
                             bool bFlag = true;
                             for (int i = 0; i < kec.Length; i++)
                             {
-                                E1S5R2 e1s5r2 = new E1S5R2(kec[i]);
-                                if (e1s5r2.E1 != 0)
+                                E1S5R2 e1s5r2Chk = new E1S5R2(kec[i]);
+                                if (e1s5r2Chk.E1 != 0)
                                 {
                                     bFlag = false;
                                     break;
@@ -879,18 +879,18 @@ namespace FenvinixVol2K
                                 for (int i = 0; i < kec.Length; i++)
                                 {
                                     // item の検証、修正
-                                    E1S5R2 e1s5r2 = new E1S5R2(kec[i]);
-                                    if ((e1s5r2.S5 & 0x000F0000) != 0)
+                                    E1S5R2 e1s5r2Chk = new E1S5R2(kec[i]);
+                                    if ((e1s5r2Chk.S5 & 0x000F0000) != 0)
                                     {
-                                        if (!fdr.IsValidE1S5R2(e1s5r2))
+                                        if (!fdr.IsValidE1S5R2(e1s5r2Chk))
                                         {
-                                            int nBlocks = (int)((fdr.ExtentEnd((int)e1s5r2.E1) - fdr.ExtentStart((int)e1s5r2.E1)) / fdr.BlockLength);
-                                            if ((long)(e1s5r2.S5 & 0x0000ffff) < nBlocks)
+                                            int nBlocks = (int)((fdr.ExtentEnd((int)e1s5r2Chk.E1) - fdr.ExtentStart((int)e1s5r2Chk.E1)) / fdr.BlockLength);
+                                            if ((long)(e1s5r2Chk.S5 & 0x0000ffff) < nBlocks)
                                             {
-                                                e1s5r2 = new E1S5R2((e1s5r2.S5 & 0x000F0000) >> 16, e1s5r2.S5 & 0x0000ffff, e1s5r2.R2);
-                                                if (fdr.IsValidE1S5R2(e1s5r2))
+                                                e1s5r2Chk = new E1S5R2((e1s5r2Chk.S5 & 0x000F0000) >> 16, e1s5r2Chk.S5 & 0x0000ffff, e1s5r2Chk.R2);
+                                                if (fdr.IsValidE1S5R2(e1s5r2Chk))
                                                 {
-                                                    kec[i] = (uint)e1s5r2.Value;
+                                                    kec[i] = (uint)e1s5r2Chk.Value;
                                                 }
                                             }
                                         }

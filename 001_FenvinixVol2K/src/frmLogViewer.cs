@@ -117,7 +117,7 @@ namespace FenvinixVol2K
             //ﾛｸﾞをﾘｽﾄに格納
             foreach (Volume v in this.m_vol.Values)
             {
-                FileDirectoryBase[] fds = v.GetFileDirectories(FileDirectoryBase.EFileType.R);
+                FileDirectoryBase[] fds = v.GetFileDirectories(FileDirectoryBase.EFileType.LOG);
                 foreach (FileDirectoryBase fd in fds)
                 {
                     this.m_logs.Add(fd as FileDirectoryR);

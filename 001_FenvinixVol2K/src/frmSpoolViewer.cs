@@ -27,7 +27,7 @@ namespace FenvinixVol2K
       {
         // The first item is selected again after each volume is added, so a change event may fire
         // more than once during load.
-        FileDirectoryBase[] arrFileDir = vol.GetFileDirectories(FileDirectoryBase.EFileType.Spool);
+        FileDirectoryBase[] arrFileDir = vol.GetFileDirectories(FileDirectoryBase.EFileType.SPOOL);
         foreach (FileDirectoryBase fdb in arrFileDir)
         {
           // Items read "file : volume". Later code splits on ':' and takes part 0 as the volume
@@ -51,7 +51,7 @@ namespace FenvinixVol2K
         string strFileId = arrItems[1].Trim();
         if (m_vol.ContainsKey(strFileId))
         {
-          FileDirectory fd = m_vol[strFileId].GetFileDirectory2(new FullFileName("", strVolumeName, "")) as FileDirectory;
+          FileDirectory fd = m_vol[strFileId].GetFileDirectory(new FullFileName("", strVolumeName, "")) as FileDirectory;
           if (fd != null)
           {
             txtSpoolText.Clear();

@@ -40,7 +40,7 @@ namespace FenvinixVol2K
             { 
                 m_fileType = value;
                 // The COPY option is offered only for source-unit files.
-                chkListCopySuID.Visible = (m_fileType == FileDirectoryBase.EFileType.SoruceUnit);
+                chkListCopySuID.Visible = (m_fileType == FileDirectoryBase.EFileType.SU);
             }
         }
 
@@ -50,7 +50,7 @@ namespace FenvinixVol2K
         {
             InitializeComponent();
 
-            m_fileType = FileDirectoryBase.EFileType.SoruceUnit;
+            m_fileType = FileDirectoryBase.EFileType.SU;
 
             m_vol = new VolumeCollection(an);
 
@@ -253,7 +253,7 @@ namespace FenvinixVol2K
                 string strSuText;
                 strSuText = m_su.ReadText(lvSu.SelectedItems[0].SubItems[(int)ESuListIndex.Name].Text);
 
-                if (FileType == DorreRex.FileDirectoryBase.EFileType.SoruceUnit)
+                if (FileType == DorreRex.FileDirectoryBase.EFileType.SU)
                 {
                     ListViewItem lvi = lvSu.SelectedItems[0];
                     string strMemberName = lvi.SubItems[(int)ESuListIndex.Name].Text;

@@ -65,6 +65,7 @@ namespace DorreRex
             PM       = 5,
             JS       = 6,
             OCF      = 7,
+            PLAN     = 8,
             MIX      = 10,
             DDF      = 11,
             FO       = 12,
