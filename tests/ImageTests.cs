@@ -31,7 +31,7 @@ namespace Tests
             Assert.IsType<FileDirectoryL>(fds[3]);
             Assert.IsType<FileDirectoryP>(fds[7]);
             Assert.Null(vol.GetFileDirectory(new FullFileName("", "OLDFILE", "")));
-            Assert.Single(vol.GetFileDirectories(FileDirectoryBase.EFileType.SU).Where(f => f.ID.FileName == "SRCLIB"));
+            Assert.Single(vol.GetFileDirectories(FileDirectoryBase.EFileType.SU), f => f.ID.FileName == "SRCLIB");
 
             var data = m_vols["VOL001"];
             Assert.IsType<FileDirectoryI0>(data.GetFileDirectory(new FullFileName("", "CUSTMAST", "I0")));
