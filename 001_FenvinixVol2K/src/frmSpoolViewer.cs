@@ -250,7 +250,7 @@ namespace FenvinixVol2K
           }
           else
           {
-            txtSpoolText.SaveFile(strSaveFile, RichTextBoxStreamType.PlainText);
+            File.WriteAllText(strSaveFile, txtSpoolText.Text.Replace("\r\n", "\n").Replace("\n", "\r\n"), Ebcdic.SaveEncoding);
           }
           // Returns true once a path is chosen, even when the PDF options dialog is cancelled.
           return true;

@@ -40,7 +40,6 @@ namespace FenvinixVol2K
       this.colHiduke = new System.Windows.Forms.DataGridViewTextBoxColumn();
       this.txtSpoolText = new System.Windows.Forms.RichTextBox();
       this.panelBottom = new System.Windows.Forms.Panel();
-      this.chkAutoClose = new System.Windows.Forms.CheckBox();
       this.btnSave = new System.Windows.Forms.Button();
       this.btnClose = new System.Windows.Forms.Button();
       this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
@@ -271,7 +270,6 @@ namespace FenvinixVol2K
       // 
       // panelBottom
       // 
-      this.panelBottom.Controls.Add(this.chkAutoClose);
       this.panelBottom.Controls.Add(this.btnSave);
       this.panelBottom.Controls.Add(this.btnClose);
       this.panelBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -279,17 +277,6 @@ namespace FenvinixVol2K
       this.panelBottom.Name = "panelBottom";
       this.panelBottom.Size = new System.Drawing.Size(896, 36);
       this.panelBottom.TabIndex = 2;
-      // 
-      // chkAutoClose
-      // 
-      this.chkAutoClose.AutoSize = true;
-      this.chkAutoClose.Location = new System.Drawing.Point(6, 11);
-      this.chkAutoClose.Name = "chkAutoClose";
-      this.chkAutoClose.Size = new System.Drawing.Size(117, 16);
-      this.chkAutoClose.TabIndex = 0;
-      this.chkAutoClose.Text = "保存後に閉じる(&A)";
-      this.chkAutoClose.UseVisualStyleBackColor = true;
-      this.chkAutoClose.CheckedChanged += new System.EventHandler(this.chkAutoClose_CheckedChanged);
       // 
       // btnSave
       // 
@@ -367,7 +354,6 @@ namespace FenvinixVol2K
     private System.Windows.Forms.DataGridViewTextBoxColumn colHiduke;
     private System.Windows.Forms.RichTextBox txtSpoolText;
     private System.Windows.Forms.Panel panelBottom;
-    private System.Windows.Forms.CheckBox chkAutoClose;
     private System.Windows.Forms.Button btnSave;
     private System.Windows.Forms.Button btnClose;
     private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;

@@ -61,7 +61,6 @@ namespace FenvinixVol2K
     private void frmSysSpdir_Load(object sender, EventArgs e)
     {
       txtSavePathFormat.Text = Path.Combine(Ebcdic.ThisSettings.SaveTableFolderName, cstrDefaultSaveFileFormat);
-      chkAutoClose.Checked = Ebcdic.ThisSettings.IsSpdirAutoClose;
       UpdateDefineComboBox("");
       UpdateGrid();
       FenvinixVolSystem.ThisSystem.SetMessageTextAutoClear(String.Format("{0:#,##0} 件のスプールがあります。", m_items.Count));
@@ -383,14 +382,9 @@ namespace FenvinixVol2K
       }
     }
 
-    private void chkAutoClose_CheckedChanged(object sender, EventArgs e)
-    {
-      Ebcdic.ThisSettings.IsSpdirAutoClose = chkAutoClose.Checked;
-    }
-
     /// <summary>
     /// Saves the outputs marked for saving through SysSpdir.Save and reports the count. With
-    /// IsSpdirAutoClose the dialog then closes.
+    /// IsSpdirAutoClose (ツール > オプション) the dialog then closes.
     /// </summary>
     private void btnSave_Click(object sender, EventArgs e)
     {

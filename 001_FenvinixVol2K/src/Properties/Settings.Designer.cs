@@ -17,7 +17,7 @@ namespace FenvinixVol2K.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0, 0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("-1, -1")]
         public global::System.Drawing.Point SplCnvWindowLocation {
             get {
                 return ((global::System.Drawing.Point)(this["SplCnvWindowLocation"]));
@@ -29,7 +29,7 @@ namespace FenvinixVol2K.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0, 0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("640, 140")]
         public global::System.Drawing.Size SplCnvWindowSize {
             get {
                 return ((global::System.Drawing.Size)(this["SplCnvWindowSize"]));
