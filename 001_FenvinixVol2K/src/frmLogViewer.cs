@@ -346,8 +346,14 @@ namespace FenvinixVol2K
             }
 
             //JobLogItemの背景を灰色から徐々に白く色付けを行う
+            // Mono repaints the list on every BackColor set, even to the same colour, so the
+            // colour is set only when it changes (otherwise painting never ends).
             if (ji != null)
-                item.BackColor = GetRowBgColor(ji, e.ItemIndex);
+            {
+                Color bg = GetRowBgColor(ji, e.ItemIndex);
+                if (item.BackColor.ToArgb() != bg.ToArgb())
+                    item.BackColor = bg;
+            }
 
             //表示行を設定する
             e.Item = item;

@@ -41,6 +41,9 @@ namespace FenvinixVol2K
                 m_fileType = value;
                 // The COPY option is offered only for source-unit files.
                 chkListCopySuID.Visible = (m_fileType == FileDirectoryBase.EFileType.SU);
+                // The tick remembered from the last viewer has already shown the COPY file combo
+                // (chkListCopySuID_CheckedChanged); it is shown only together with its box.
+                cmbListCopySu.Visible = chkListCopySuID.Checked && (m_fileType == FileDirectoryBase.EFileType.SU);
             }
         }
 

@@ -2,11 +2,13 @@ namespace DorreRex
 {
     /// <summary>
     /// ジョブログファイル。GetJobLogItem(0) が最新のレコード。
+    /// 一覧 (frmLogViewer) は RecordCount 行で、Update の後も行数を変えないので、RecordCount は
+    /// ファイルに割り当てたレコード数とし、まだ書き込まれていない分は無効なレコードとする。
     /// </summary>
     public class JobLog
     {
         private FileDirectoryR m_fd;
-        private long m_nRecordCount;
+        private long m_nRecordCount;    // 書き込まれたレコード数
 
         public JobLog(FileDirectoryR fd)
         {
@@ -14,7 +16,7 @@ namespace DorreRex
             m_nRecordCount = fd.RecordCount;
         }
 
-        public long RecordCount { get { return m_nRecordCount; } }
+        public long RecordCount { get { return m_fd.AllocatedRecordCount; } }
 
         /// <summary>
         /// 新しい順に nIndex 番目のレコード (範囲外は無効なレコード)
@@ -32,7 +34,7 @@ namespace DorreRex
             {
                 for (int i = 0; i < buf.Length; i++) buf[i] = 0xFF;
             }
-            return new JobLogItem(lRecordNo + 1, buf);
+            return new JobLogItem(lRecordNo, buf);
         }
 
         /// <summary>
