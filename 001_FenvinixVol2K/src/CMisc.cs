@@ -123,6 +123,22 @@ namespace FenvinixVol2K
             {
                 lv.EndUpdate();
             }
+
+            if (!lv.Visible)
+            {
+                // Mono は隠れている間に作り直した列見出しを描かないので、見えた時に描き直させる
+                EventHandler h = null;
+                h = delegate
+                {
+                    if (lv.Visible)
+                    {
+                        lv.VisibleChanged -= h;
+                        lv.BeginUpdate();
+                        lv.EndUpdate();
+                    }
+                };
+                lv.VisibleChanged += h;
+            }
         }
 
         /// <summary>

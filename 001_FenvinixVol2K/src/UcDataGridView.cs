@@ -67,6 +67,8 @@ namespace FenvinixVol2K {
 
         public bool IsDisplayCell(int column, int row) {
             DataGridViewCell curCell = FirstDisplayedCell;
+            // Mono keeps no FirstDisplayedCell (it stays null); it asks values only for cells it paints.
+            if (curCell == null) return true;
             // The range is inclusive of first index plus count, so one row and column past the
             // partly visible edge also count as displayed.
             return (curCell.ColumnIndex <= column && column <= curCell.ColumnIndex + DisplayedColumnCount(true) &&

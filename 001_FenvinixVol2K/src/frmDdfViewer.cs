@@ -659,7 +659,8 @@ namespace FenvinixVol2K
                             Color clr = Ebcdic.ThisSettings.DdfMatchBackColor;
                             if (clr.A != 0)
                             {
-                                using (SolidBrush brush = new SolidBrush(Ebcdic.ThisSettings.DdfMatchBackColor))
+                                // 描き終えた行の上に塗るので、値が隠れないよう半透明にする
+                                using (SolidBrush brush = new SolidBrush(Color.FromArgb(clr.A / 2, clr)))
                                 {
                                     e.Graphics.FillRectangle(brush, e.RowBounds);
                                 }
@@ -669,7 +670,7 @@ namespace FenvinixVol2K
                         {
                             if (Ebcdic.ThisSettings.DdfUnmatchBackColor.A != 0)
                             {
-                                using (SolidBrush brush = new SolidBrush(Ebcdic.ThisSettings.DdfUnmatchBackColor))
+                                using (SolidBrush brush = new SolidBrush(Color.FromArgb(Ebcdic.ThisSettings.DdfUnmatchBackColor.A / 2, Ebcdic.ThisSettings.DdfUnmatchBackColor)))
                                 {
                                     e.Graphics.FillRectangle(brush, e.RowBounds);
                                 }
@@ -907,10 +908,10 @@ namespace FenvinixVol2K
                     for (int nEx = 0, nCount = 0; nEx < 5 && nCount < kec.Length; nEx++)
                     {
                         int nBlock = 0;
-                        for (long n = fdr.ExtentStart(nEx); n < fdr.ExtentEnd(nEx) && n != -1 && nCount < kec.Length; n += fdr.BlockLength)
+                        for (long n = fdr.ExtentStart(nEx); n + fdr.BlockLength <= fdr.ExtentEnd(nEx) && n != -1 && nCount < kec.Length; n += fdr.BlockLength)
                         {
                             int nRec = 0;
-                            for (long p = 0; p < fdr.BlockLength && nCount < kec.Length; p += fdr.RecordLength)
+                            for (long p = 0; p + fdr.RecordLength <= fdr.BlockLength && nCount < kec.Length; p += fdr.RecordLength)
                             {
                                 kec[nCount++] = (uint)new E1S5R2(nEx, nBlock, nRec++).Value;
                             }

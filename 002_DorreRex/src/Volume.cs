@@ -63,13 +63,15 @@ namespace DorreRex
         public FileStream Fs;
         public string DefineName;
         private byte[] m_label;
+        private string m_strImagePathName;
 
         public Volume(MsdName msd)
         {
             DefineName = msd.DefineName != null ? msd.DefineName.Name : "";
+            m_strImagePathName = msd.ImagePathName.Replace('\\', Path.DirectorySeparatorChar);
             try
             {
-                Fs = new FileStream(msd.ImagePathName.Replace('\\', Path.DirectorySeparatorChar), FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+                Fs = new FileStream(m_strImagePathName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
             }
             catch
             {
@@ -108,6 +110,11 @@ namespace DorreRex
             {
                 try
                 {
+                    if (!Fs.CanSeek)
+                    {
+                        // Close (VolumeCollection.CloseAll) の後は開き直す
+                        Fs = new FileStream(m_strImagePathName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+                    }
                     Fs.Position = value;
                 }
                 catch
