@@ -154,7 +154,8 @@ namespace FenvinixVol2K
                 return 0;
             }
 
-            int nWidth = TextRenderer.MeasureText(strLongest, lv.Font).Width + 12;
+            // 末尾の空白も幅に数える (ファイルIDの区分 "I0" などが後ろの行で切れないように)
+            int nWidth = TextRenderer.MeasureText(strLongest + ".", lv.Font).Width + 12;
             if (nColumn == 0)
             {
                 if (lv.SmallImageList != null)

@@ -55,6 +55,9 @@ namespace FenvinixVol2K {
                 lvFdfView.Parent = scFiles.Panel1;
             }
             DispFdfDetails();
+            // 再表示で窓を隠して作った列見出しの配置を、見える状態でやり直す (Mono は隠れた見出しのまま)
+            lvFdfView.BeginUpdate();
+            lvFdfView.EndUpdate();
         }
 
         private DorreRex.FileDirectoryBase[] m_fdr;

@@ -257,7 +257,8 @@ namespace FenvinixVol2K {
 		private void Init() {
 			// 描画のリセット
 			lvDump.Columns.Clear();
-			lvDump.Items.Clear();
+			// 仮想モードの行は VirtualListSize で消す (Mono は仮想モードの Items.Clear で例外)
+			if (lvDump.VirtualMode) lvDump.VirtualListSize = 0; else lvDump.Items.Clear();
 			// 表示属性の変更
 			lvDump.View = View.Details;
 			lvDump.GridLines = true;
@@ -486,13 +487,14 @@ namespace FenvinixVol2K {
 					if (nIndex < m_kes.Count) {
 						byte[] buf = new byte[m_fdi.RecordLength];
 						KeyEntry ke = m_kes[nIndex];
+						long nPos = ke.Pointer.Position(m_fdi); // ファイルに無いアドレスは -1 (レコードは空欄)
 						switch (e.ItemIndex % 3) {
 							case 0:
 								lvi = new ListViewItem(string.Format("{0:000000}", nIndex + 1));
 								lvi.SubItems.Add(Ebcdic.GetDumpString(m_cDumpViewerCode, ke.Key, 0, ke.Key.Length, '.'));
 								// レコードを読み取る
-								m_fdi.Vol.Position = ke.Pointer.Position(m_fdi);
-								if (m_fdi.Vol.Read(buf)) {
+								if (nPos >= 0) m_fdi.Vol.Position = nPos;
+								if (nPos >= 0 && m_fdi.Vol.Read(buf)) {
 									lvi.SubItems.Add(Ebcdic.GetDumpString(m_cDumpViewerCode, buf, 0, buf.Length, '.'));
 								}
 								else {
@@ -508,8 +510,8 @@ namespace FenvinixVol2K {
 								lvi.SubItems.Add(HexDump(ke.Key, (e.ItemIndex % 3) == 1));
 								lvi.BackColor = Color.LightGray;
 								// レコードを読み取る
-								m_fdi.Vol.Position = ke.Pointer.Position(m_fdi);
-								if (m_fdi.Vol.Read(buf)) {
+								if (nPos >= 0) m_fdi.Vol.Position = nPos;
+								if (nPos >= 0 && m_fdi.Vol.Read(buf)) {
 									lvi.SubItems.Add(HexDump(buf, (e.ItemIndex % 3) == 1));
 								}
 								else {
@@ -656,7 +658,9 @@ namespace FenvinixVol2K {
 						using (System.IO.FileStream fs = new System.IO.FileStream(strFileName, System.IO.FileMode.Create, System.IO.FileAccess.Write)) {
 							foreach (KeyEntry ke in m_kes) {
 								// レコードを読み取る
-								m_fdi.Vol.Position = ke.Pointer.Position(m_fdi);
+								long nPos = ke.Pointer.Position(m_fdi);
+								if (nPos < 0) continue; // ファイルに無いアドレス
+								m_fdi.Vol.Position = nPos;
 								// A record is written only when it is read in full. bRet becomes
 								// true if at least one record was written.
 								if (m_fdi.Vol.Read(buf, 0, buf.Length) == buf.Length) {

@@ -543,9 +543,9 @@ namespace FenvinixVol2K
 		}
 		private long GetSectorNo(int x, int y)
 		{
-			// Inverse of GetPosition after undoing the zoom. The +1 shifts the pixel by one before
-			// dividing by the scale, so at scale 2.0 pixel x=1 maps to unit 1, not 0.
-			return ((long)((y + 1) / m_V.Scale) * CylinderSector256Count) + (long)((x + 1) / m_H.Scale);
+			// Inverse of GetPosition after undoing the zoom: at scale 2.0 pixels x=0 and x=1 map to
+			// unit 0, as FillViewItem draws it.
+			return ((long)(y / m_V.Scale) * CylinderSector256Count) + (long)(x / m_H.Scale);
 		}
 
 		private void vScrollBar1_ValueChanged(object sender, System.EventArgs e)

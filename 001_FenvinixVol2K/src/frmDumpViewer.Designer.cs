@@ -40,6 +40,8 @@ namespace FenvinixVol2K
             this.ucHexDump1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
+            // Mono は WindowsDefaultBounds の大きさを Anchor の基準にしてしまうので、Padding の内側いっぱいに置く
+            this.ucHexDump1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ucHexDump1.DumpViewerCode = 'E';
             this.ucHexDump1.Location = new System.Drawing.Point(2, 2);
             this.ucHexDump1.Name = "ucHexDump1";
