@@ -78,11 +78,6 @@ namespace FenvinixVol2K
             }
 
             Control owner = m_tslMessageText.Owner;
-            if (owner != null && owner.InvokeRequired)
-            {
-                owner.BeginInvoke(new Action(delegate() { SetMessageText(strText, nProgress, nAutoClearTime); }));
-                return;
-            }
 
             if (strText == null)
             {
@@ -149,13 +144,6 @@ namespace FenvinixVol2K
             if (strText != null && strText.Length > 0)
             {
                 SetMessageText(strText, -1, nAutoClearTime);
-                return;
-            }
-
-            Control owner = m_tslMessageText.Owner;
-            if (owner != null && owner.InvokeRequired)
-            {
-                owner.BeginInvoke(new Action(delegate() { SetMessageTextAutoClear(strText, nAutoClearTime); }));
                 return;
             }
 

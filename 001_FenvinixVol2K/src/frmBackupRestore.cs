@@ -449,10 +449,7 @@ namespace FenvinixVol2K
                 {
                     strMessage = string.Format("{0} を{1}しています ({2}%)...", bri.Name, strAction, nProgress);
                 }
-                if (FenvinixVolSystem.ThisSystem != null)
-                {
-                    FenvinixVolSystem.ThisSystem.SetMessageText(strMessage, nProgress);
-                }
+                FenvinixVolSystem.ThisSystem.SetMessageText(strMessage, nProgress);
                 lblMessage.Text = strMessage;
                 progressBar1.Value = nProgress;
             }
@@ -462,10 +459,7 @@ namespace FenvinixVol2K
         private void SetResultMessage(string strMessage)
         {
             lblMessage.Text = strMessage;
-            if (FenvinixVolSystem.ThisSystem != null)
-            {
-                FenvinixVolSystem.ThisSystem.SetMessageTextAutoClear(strMessage, 3000);
-            }
+            FenvinixVolSystem.ThisSystem.SetMessageTextAutoClear(strMessage, 3000);
         }
 
         #endregion
