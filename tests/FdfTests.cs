@@ -135,6 +135,10 @@ namespace Tests
                 Assert.Equal("32", Ui.Get<ComboBox>(Dump(open("CUSTMAST")), "cboDansu").Text);  // the data part, 40
                 Assert.Equal("SEQDATA | VOL001 | SAMPLE - ファイル・ダンプ", open("SEQDATA").Text);
                 Assert.Null(open("OLDFILE"));
+                lv.Items[0].Selected = lv.Items[1].Selected = true;   // no single row: nothing opens
+                int count = main.MdiChildren.Length;
+                Ui.Call(uc, "lvFdfView_DoubleClick", lv, EventArgs.Empty);
+                Assert.Equal(count, main.MdiChildren.Length);
             }
             finally
             {
@@ -157,7 +161,7 @@ namespace Tests
             Ui.Get<RadioButton>(uc, "rbuAscii").Checked = true;
             Assert.Equal("MEMBER2 | PARTLIB | fenvinix000 | SAMPLE - メンバー・ダンプ", f.Text);
             var lv = Rows(f);
-            Assert.Equal(6, lv.VirtualListSize);   // 100 bytes
+            Assert.Equal(7, lv.VirtualListSize);   // 100 bytes: the last row partly
             string addr = string.Format("{0:X8}", fdp.GetPosition(768 + 32));
             Assert.Equal(new[] { addr, "00000020", "20 21 22 23 24 25 26 27 - 28 29 2A 2B 2C 2D 2E 2F", " !\"#$%&'()*+,-./" },
                          lv.Items[2].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
@@ -166,7 +170,7 @@ namespace Tests
             Assert.Equal(Enumerable.Range(0, 100).Select(n => (byte)n), File.ReadAllBytes(Out("m2.bin")));
             uc.Save(Out("m2.txt"), "\t");
             var lines = File.ReadAllLines(Out("m2.txt"), Ebcdic.SaveEncoding);
-            Assert.Equal(7, lines.Length);
+            Assert.Equal(8, lines.Length);
             Assert.EndsWith("\t0123456789ABCDEF", lines[0]);
             Assert.StartsWith(addr + "\t00000020\t20 21", lines[3]);
         }
@@ -236,6 +240,10 @@ namespace Tests
             mouse(pLog, MouseButtons.Left);   // locks JOBLOG
             Assert.Equal("JOBLOG", mouse(pLib, MouseButtons.Right));   // held while locked; the right click unlocks
             Assert.Equal("JOBLIB", mouse(pLib, MouseButtons.None));
+            var part = Entry("fenvinix000", "PARTLIB");   // ExtentEnd is the next byte after the extent
+            Func<long, Point> unit = u => new Point((int)(u % 64), (int)(u / 64));
+            Assert.Equal("PARTLIB", mouse(unit(part.ExtentEnd(0) / 256 - 1), MouseButtons.None));
+            Assert.Equal("", mouse(unit(part.ExtentEnd(0) / 256), MouseButtons.None));
 
             tbc.SelectedIndex = 1;   // the second volume's map is made when its tab is shown
             Application.DoEvents();

@@ -59,6 +59,11 @@ namespace Tests
             var pdf = (byte[])Ui.Call(phw, "CreatePdfImage", lines, "SPL0001");
 
             Assert.Equal(2, t.GetField("PageCount").GetValue(phw));
+            // each page stream's /Length is its byte count, kanji (two Shift_JIS bytes each) included
+            string raw = System.Text.Encoding.GetEncoding(28591).GetString(pdf);
+            var streams = System.Text.RegularExpressions.Regex.Matches(raw, @"/Length (\d+) >>\nstream\n").Cast<System.Text.RegularExpressions.Match>();
+            Assert.Equal(2, streams.Count());
+            Assert.All(streams, m => Assert.Equal("\nendstream", raw.Substring(m.Index + m.Length + int.Parse(m.Groups[1].Value), 10)));
             using (var doc = PdfDocument.Open(pdf))
             {
                 Assert.Equal(2, doc.NumberOfPages);

@@ -286,12 +286,13 @@ namespace FenvinixVol2K {
                 // The first row (index 0) never gets a pattern; the Opening handler disables the
                 // item for it too.
                 if (lvFields.SelectedItems[0].Index > 0) {
-                    frmMatchingString frm = new frmMatchingString();
-                    frm.MatchingString = lvFields.SelectedItems[0].SubItems[7].Text;
-                    if (frm.ShowDialog(this) == DialogResult.OK) {
-                        lvFields.SelectedItems[0].SubItems[7].Text = frm.MatchingString;
-                        // Width -2 resizes the pattern column to fit the new text.
-                        lvFields.Columns[7].Width = -2;
+                    using (frmMatchingString frm = new frmMatchingString()) {
+                        frm.MatchingString = lvFields.SelectedItems[0].SubItems[7].Text;
+                        if (frm.ShowDialog(this) == DialogResult.OK) {
+                            lvFields.SelectedItems[0].SubItems[7].Text = frm.MatchingString;
+                            // Width -2 resizes the pattern column to fit the new text.
+                            lvFields.Columns[7].Width = -2;
+                        }
                     }
                 }
             }

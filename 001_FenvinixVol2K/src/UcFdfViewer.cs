@@ -279,8 +279,7 @@ namespace FenvinixVol2K {
 
             if (f2 != null) {
                 DorreRex.FileDirectoryBase fdb = this.SelectedFileDirectoryBaseItem;
-                // A double-click with no single selection leaves fdb null.
-                if (!fdb.IsDeleted) {
+                if (fdb != null && !fdb.IsDeleted) {
                     DorreRex.FileDirectoryP dirP = fdb as DorreRex.FileDirectoryP;
                     if (dirP != null) {
                         frmDumpViewer ffv = new frmDumpViewer(dirP) { MdiParent = f2 };

@@ -361,12 +361,12 @@ namespace FenvinixVol2K {
 					if (m_ke != null) {
 						if (this.RowByteCount == 80) {
 							// In 80-byte mode there are four rows per 256 bytes, so the row count
-							// is length / 64. For 1024 bytes that gives 16 rows, the same as four
-							// groups of four.
-							lvDump.VirtualListSize = (int)(m_nByteCount / ((long)(64))); // 256バイトを4行で表示する
+							// is length / 64, rounded up. For 1024 bytes that gives 16 rows, the
+							// same as four groups of four.
+							lvDump.VirtualListSize = (int)((m_nByteCount + 63) / ((long)(64))); // 256バイトを4行で表示する
 						}
 						else {
-							lvDump.VirtualListSize = (int)(m_nByteCount / ((long)(this.RowByteCount)));								
+							lvDump.VirtualListSize = (int)((m_nByteCount + this.RowByteCount - 1) / ((long)(this.RowByteCount)));								
 						}
 					}
 					else {

@@ -574,9 +574,10 @@ namespace FenvinixVol2K
 					if (nStartSectorNo != -1 && nEndSectorNo != -1) 
 					{
 						// Extent bounds are in bytes-of-256 units times 256; dividing by 256 gives
-						// the same 256-byte unit that GetPosition and GetSectorNo use.
+						// the same 256-byte unit that GetPosition and GetSectorNo use. The end is the
+						// next byte after the extent, so its last unit is one before.
 						long nStart = nStartSectorNo/256;
-						long nEnd   =   nEndSectorNo/256;
+						long nEnd   =   nEndSectorNo/256 - 1;
 						Point p1 = GetPosition(nStart);
 						Point p2 = GetPosition(nEnd);
 						// Extent starts and ends in one cylinder: a single strip, widened by one
@@ -730,7 +731,7 @@ namespace FenvinixVol2K
 						if (nStartSectorNo != -1 && nEndSectorNo != -1)
 						{
 							long nStart = nStartSectorNo/256;
-							long nEnd   =   nEndSectorNo/256;
+							long nEnd   =   nEndSectorNo/256 - 1;
 							if (nStart <= curSectorNo && nEnd >= curSectorNo)
 							{
 								sSelectedID = itm.m_fi.ID.ToString();

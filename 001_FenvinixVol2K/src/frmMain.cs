@@ -567,10 +567,12 @@ namespace FenvinixVol2K
             FenvinixName fenvinix = GetFenvinixName(sender);
             if (fenvinix != null)
             {
-               frmSysSpdir form = new frmSysSpdir(fenvinix);
-               form.Owner = this;
-               form.Text = fenvinix.Name + " - SYS@SPDIR (SPOOL Directory)";
-               form.ShowDialog(this);
+               using (frmSysSpdir form = new frmSysSpdir(fenvinix))
+               {
+                  form.Owner = this;
+                  form.Text = fenvinix.Name + " - SYS@SPDIR (SPOOL Directory)";
+                  form.ShowDialog(this);
+               }
             }
          }));
       }
@@ -820,8 +822,10 @@ namespace FenvinixVol2K
       {
          TryAndCatch(new Action(delegate()
          {
-            frmAbout about = new frmAbout();
-            about.ShowDialog(this);
+            using (frmAbout about = new frmAbout())
+            {
+               about.ShowDialog(this);
+            }
          }));
       }
 
@@ -985,9 +989,11 @@ namespace FenvinixVol2K
                      // happens when no disks are configured.
                      foreach (FenvinixName fenvinix in FenvinixVolSystem.ThisSystem.FenvinixMsd)
                      {
-                        frmBackupRestore f = new frmBackupRestore(fenvinix);
-                        f.Text = fenvinix.Name + " - バックアップ／リストア";
-                        f.ShowDialog(this);
+                        using (frmBackupRestore f = new frmBackupRestore(fenvinix))
+                        {
+                           f.Text = fenvinix.Name + " - バックアップ／リストア";
+                           f.ShowDialog(this);
+                        }
 
                         break;
                      }
@@ -1041,9 +1047,11 @@ namespace FenvinixVol2K
             FenvinixName fenvinix = GetFenvinixName(sender);
             if (fenvinix != null)
             {
-               frmBackupRestore f = new frmBackupRestore(fenvinix);
-               f.Text = fenvinix.Name + " - バックアップ／リストア";
-               f.ShowDialog(this);
+               using (frmBackupRestore f = new frmBackupRestore(fenvinix))
+               {
+                  f.Text = fenvinix.Name + " - バックアップ／リストア";
+                  f.ShowDialog(this);
+               }
             }
          }));
       }

@@ -209,43 +209,45 @@ namespace FenvinixVol2K
           // The extension test is case-sensitive, so ".PDF" is saved as plain text.
           if (Path.GetExtension(strSaveFile) == ".pdf")
           {
-            frmPdfSave frmPdfSave = new frmPdfSave();
-            if (frmPdfSave.ShowDialog(this) == DialogResult.OK)
+            using (frmPdfSave frmPdfSave = new frmPdfSave())
             {
-              PdfHandWriter phw = new PdfHandWriter(frmPdfSave.PaperWidth,
-                                                     frmPdfSave.PaperHeight,
-                                                     frmPdfSave.MarginLeft,
-                                                     frmPdfSave.MarginTop,
-                                                     frmPdfSave.MarginRight,
-                                                     frmPdfSave.MarginBottom,
-                                                     frmPdfSave.PageLineCount,
-                                                     frmPdfSave.FontName);
-              phw.StreamDecode = frmPdfSave.StreamDecode;
-              File.WriteAllBytes(strSaveFile, phw.CreatePdfImage(GetLines(txtSpoolText.Lines,
-                                                                            frmPdfSave.PageLineCount,
-                                                                            frmPdfSave.IncludeString),
-                                                                            strVolumeName));
-              // A PDF with zero pages is still written to disk before this message is shown.
-              if (phw.PageCount > 0)
+              if (frmPdfSave.ShowDialog(this) == DialogResult.OK)
               {
-                if (frmPdfSave.IsOpenPdf)
+                PdfHandWriter phw = new PdfHandWriter(frmPdfSave.PaperWidth,
+                                                       frmPdfSave.PaperHeight,
+                                                       frmPdfSave.MarginLeft,
+                                                       frmPdfSave.MarginTop,
+                                                       frmPdfSave.MarginRight,
+                                                       frmPdfSave.MarginBottom,
+                                                       frmPdfSave.PageLineCount,
+                                                       frmPdfSave.FontName);
+                phw.StreamDecode = frmPdfSave.StreamDecode;
+                File.WriteAllBytes(strSaveFile, phw.CreatePdfImage(GetLines(txtSpoolText.Lines,
+                                                                              frmPdfSave.PageLineCount,
+                                                                              frmPdfSave.IncludeString),
+                                                                              strVolumeName));
+                // A PDF with zero pages is still written to disk before this message is shown.
+                if (phw.PageCount > 0)
                 {
-                  System.Diagnostics.Process.Start(strSaveFile);
+                  if (frmPdfSave.IsOpenPdf)
+                  {
+                    System.Diagnostics.Process.Start(strSaveFile);
+                  }
+                  else
+                  {
+                    MessageBox.Show(this, String.Format("{0:#,##0}ページのPDFを保存しました。",
+                                                         phw.PageCount),
+                                     "PDF保存完了", MessageBoxButtons.OK,
+                                      MessageBoxIcon.Asterisk);
+                  }
                 }
                 else
                 {
-                  MessageBox.Show(this, String.Format("{0:#,##0}ページのPDFを保存しました。",
-                                                       phw.PageCount),
-                                   "PDF保存完了", MessageBoxButtons.OK,
-                                    MessageBoxIcon.Asterisk);
+                  MessageBox.Show(this, "PDFは保存しませんでした。",
+                                   "PDF保存エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
-              }
-              else
-              {
-                MessageBox.Show(this, "PDFは保存しませんでした。",
-                                 "PDF保存エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-              }
 
+              }
             }
           }
           else
