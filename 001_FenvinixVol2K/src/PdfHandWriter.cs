@@ -349,11 +349,9 @@ namespace FenvinixVol2K
                         poText[ptPageCount].SetParams(fd3);
                         break;
                     case EStreamDecode.Hex:
-                        // Hex writes only ASCII, so its char count is its byte count.
-                        poText[ptPageCount].SetParams(sb.Length, sb.ToString());
-                        break;
                     default:
-                        poText[ptPageCount].SetParams(DorreRex.Ebcdic.EncShiftJis.GetByteCount(sb.ToString()), sb.ToString());
+                        string strStream = sb.ToString();
+                        poText[ptPageCount].SetParams(DorreRex.Ebcdic.EncShiftJis.GetByteCount(strStream), strStream);
                         break;
                 }
             }
