@@ -39,22 +39,10 @@ namespace Tests
             return dgv.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray();
         }
 
-        /// <summary>Runs act on the first open form that matches, once a modal dialog shows it.</summary>
-        static void WhenShown(Func<Form, bool> match, Action<Form> act)
-        {
-            var t = new Timer { Interval = 50 };
-            t.Tick += delegate
-            {
-                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
-                if (d != null) { t.Stop(); t.Dispose(); act(d); }
-            };
-            t.Start();
-        }
-
         /// <summary>File > Save on the 表 tab, with the export dialog filled in as a user would.</summary>
         string Export(frmDdfViewer f, string strKugiri, string strQuate, frmSaveTable.EItemName eItemName, params RowArea[] ras)
         {
-            WhenShown(d => d is frmSaveTable, d =>
+            Ui.WhenShown(d => d is frmSaveTable, d =>
             {
                 var dlg = (frmSaveTable)d;
                 dlg.FileName = m_out;
@@ -121,6 +109,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ItemsSaveWithTheTableSelectionClearedAsksForAFile()
+        {
+            var f = Open();
+            Ui.Get<TabControl>(f, "tbcTable").SelectedIndex = 1;
+            Ui.Get<ListView>(f, "lvTables").Items[0].Selected = false;   // the items of CUSTOMER stay shown
+            string strTitle = null;
+            using (Ui.WhenShown(d => !(d is frmDdfViewer) && d != m_parent, d => { strTitle = d.Text; d.Close(); }))
+                f.Save();
+            Assert.Equal("\"" + f.Text.Trim() + "\" の項目情報の保存先ファイルを指定してください", strTitle);
+        }
+
+        [Fact]
         public void ExportWritesTheChosenSeparatorQuoteHeaderAndRowRanges()
         {
             var f = Open();
@@ -141,12 +141,14 @@ namespace Tests
             var uc = Ui.Get<UcColumns>(f, "ucFields1");
             var lvFields = Ui.Get<ListView>(uc, "lvFields");
             lvFields.Items[1].Selected = true;   // CUSTNO
-            WhenShown(d => d is frmMatchingString, d =>
+            Ui.WhenShown(d => d is frmMatchingString, d =>
             {
                 ((frmMatchingString)d).MatchingString = "^C0000[1-3]$";
                 Ui.Call(d, "btnOk_Click", d, EventArgs.Empty);
             });
             Ui.Call(uc, "msiPatternString_Click", uc, EventArgs.Empty);
+            Assert.Equal("^C0000[1-3]$", lvFields.Items[1].SubItems[7].Text);
+            uc.Columns = uc.Columns;   // the items read back and set again keep their pattern
             Assert.Equal("^C0000[1-3]$", lvFields.Items[1].SubItems[7].Text);
 
             // the only unchecked column is left out; the quotes are stripped before the pattern is matched
@@ -172,9 +174,13 @@ namespace Tests
                 fs.WriteByte(0x55);   // neither an upper (0x00) nor a lowest (0x80) index block
             }
             string strCaption = null;
-            WhenShown(d => !(d is frmDdfViewer) && d != m_parent, d => { strCaption = d.Text; d.Close(); });
+            Ui.WhenShown(d => !(d is frmDdfViewer) && d != m_parent, d => { strCaption = d.Text; d.Close(); });
             Assert.Empty(GridRows(f));
             Assert.Equal("キーファイルレベルエラー", strCaption);
+            // End then Down, and End twice, on the empty grid move nowhere
+            var dgv = Ui.Get<DataGridView>(f, "dgvTable1");
+            foreach (Keys k in new[] { Keys.End, Keys.Down, Keys.End, Keys.End })
+                Assert.True((bool)Ui.Call(dgv, "ProcessDataGridViewKey", new KeyEventArgs(k)));
         }
 
         [Fact]

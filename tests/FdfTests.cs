@@ -67,6 +67,23 @@ namespace Tests
         }
 
         [Fact]
+        public void SortByAColumnThatSomeRowsLackKeepsTheColumnAndItsOrder()
+        {
+            // as the DDF viewer lists many tables: a row holds only its number and name until it is selected
+            var cmp = new ListViewItemComparer();
+            var lv = new ListView { ListViewItemSorter = cmp };
+            m_parent.Controls.Add(lv);
+            lv.Items.AddRange(new[] { new ListViewItem(new[] { "1", "B", "20" }), new ListViewItem(new[] { "2", "C" }), new ListViewItem(new[] { "3", "A", "3" }) });
+            cmp.ColumnModes = new[] { ListViewItemComparer.ComparerMode.Integer, ListViewItemComparer.ComparerMode.String, ListViewItemComparer.ComparerMode.Integer };
+            cmp.Column = 2;
+            lv.Sort();
+            Assert.Equal(new[] { "2", "3", "1" }, Column(lv, 0));   // the missing cell sorts as a blank one
+            cmp.Column = 2;   // the same column again: descending
+            lv.Sort();
+            Assert.Equal(new[] { "1", "3", "2" }, Column(lv, 0));
+        }
+
+        [Fact]
         public void SplitViewHasATabPerVolumeWithItsCount()
         {
             Ebcdic.ThisSettings.IsTabFdfCountDisp = true;
@@ -212,6 +229,12 @@ namespace Tests
             Assert.Equal(new[] { "00000000", "00000050", "000000A0", "000000F0", "00000100" }, Enumerable.Range(0, 5).Select(n => lv.Items[n].Text));
             Assert.Equal("== == == == == == == == - == == == == == == == ==", lv.Items[3].SubItems[2].Text);
             Assert.Equal(new string('=', 64), lv.Items[3].SubItems[6].Text.Substring(16));
+
+            // a 100 GB image (sparse here) in 16-byte rows shows its first 100,000,000 rows
+            using (var fs = new FileStream(m_s.ImagePath("VOL001"), FileMode.Open, FileAccess.Write, FileShare.ReadWrite)) fs.SetLength(100L << 30);
+            var big = Ui.Show(new frmDumpViewer(m_vols["VOL001"], 0), m_parent);
+            Ui.Get<ComboBox>(Dump(big), "cboDansu").SelectedIndex = 0;
+            Assert.Equal(100000000, Rows(big).VirtualListSize);
         }
 
         [Fact]
@@ -244,6 +267,8 @@ namespace Tests
             Func<long, Point> unit = u => new Point((int)(u % 64), (int)(u / 64));
             Assert.Equal("PARTLIB", mouse(unit(part.ExtentEnd(0) / 256 - 1), MouseButtons.None));
             Assert.Equal("", mouse(unit(part.ExtentEnd(0) / 256), MouseButtons.None));
+            Assert.Equal("", mouse(unit(part.ExtentEnd(0) / 256), MouseButtons.Left));   // a click where no file is locks none
+            Assert.Equal("JOBLOG", mouse(pLog, MouseButtons.None));
 
             tbc.SelectedIndex = 1;   // the second volume's map is made when its tab is shown
             Application.DoEvents();
@@ -257,6 +282,36 @@ namespace Tests
             h.Value = h.Maximum;   // both at 800% is refused: the other one steps back
             Assert.Equal(1, v.Value);
             Assert.Equal(new Size(512, (int)(40 * 5.656854249)), Ui.Get<PictureBox>(uc, "picMsdView").Size);
+
+            uc.IsViewDataCreated = false;   // the map, its grid and its scales then paint nothing
+            Ui.Get<CheckBox>(uc, "chkDispGridLine").Checked = true;
+            using (var bmp = new Bitmap(64, 64))
+            using (var g = Graphics.FromImage(bmp))
+                foreach (string pic in new[] { "picMsdView", "picHScale", "picVScale" })
+                    Ui.Call(uc, pic + "_Paint", null, new PaintEventArgs(g, new Rectangle(0, 0, 64, 64)));
+        }
+
+        [Fact]
+        public void GridAtTheHighestZoomOfAVolumeWithShortTracksIsDrawn()
+        {
+            m_vols.CloseAll();
+            using (var fs = new FileStream(m_s.ImagePath("fenvinix000"), FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+            {
+                fs.Position = 22;   // sector length 256: a track of 16 units, fewer than the 32 parts of the 800% grid
+                fs.Write(new byte[] { 1, 0 }, 0, 2);
+            }
+            var f = Ui.Show(new frmMsdViewer(m_s.Disk), m_parent);
+            var uc = Ui.Get<TabControl>(f, "tbcMsdViewer").TabPages[0].Controls.OfType<UcMsdViewer>().Single();
+            Ui.Get<CheckBox>(uc, "chkDispGridLine").Checked = true;
+            TrackBar h = Ui.Get<TrackBar>(uc, "tbHScale");
+            h.Value = h.Maximum;
+            using (var bmp = new Bitmap(64, 64))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                var paint = new System.Threading.Thread(() => Ui.Call(uc, "picMsdView_Paint", null, new PaintEventArgs(g, new Rectangle(0, 0, 64, 64)))) { IsBackground = true };
+                paint.Start();
+                Assert.True(paint.Join(10000));
+            }
         }
     }
 }

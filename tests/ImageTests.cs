@@ -79,6 +79,14 @@ namespace Tests
             var keys = new System.Collections.Generic.List<string>();
             new RecordKey().LoadRecord(m_vols, rd, 0, 0, (v, r, k) => { keys.Add(k.KeyString); return false; });
             Assert.Equal(SampleDisk.Rows.Select(r => (string)r[0]).OrderBy(s => s), keys);
+
+            // a walk from a start index begins at that record, through a key file or the data file's own index
+            var nos = new System.Collections.Generic.List<int>();
+            new RecordKey().LoadRecord(m_vols, rd, 0, 2, (v, r, k) => { nos.Add(k.RecordNo); return false; });
+            Assert.Equal(Enumerable.Range(2, 5), nos);
+            nos.Clear();
+            new RecordKey().LoadRecord(m_vols, new RecordDefinition { Data = dd.Ddf }, -1, 2, (v, r, k) => { nos.Add(k.RecordNo); return false; });
+            Assert.Equal(2, nos.First());
         }
 
         [Fact]
@@ -93,6 +101,12 @@ namespace Tests
             Assert.StartsWith("000100 IDENTIFICATION DIVISION.\r\n", text);
             Assert.Contains("000700     DISPLAY \"売上集計\".\r\n", text);
             Assert.Equal("PARAM=1?END\r\n漢字のパラメータ\r\n", new SourceUnit(m_vols, "PRMLIB").ReadText("PARM01"));
+
+            // an image cut short inside the last member's record: that member is an empty item, the other reads as before
+            long cut = su.Values.Max(i => i.Key.Pointer.Position(su.Su)) + 8;
+            m_vols.CloseAll();
+            using (var fs = new System.IO.FileStream(m_s.ImagePath("fenvinix000"), System.IO.FileMode.Open)) fs.SetLength(cut);
+            Assert.Equal(new[] { "", "PROG01" }, new SourceUnit(m_vols, "SRCLIB").Keys);
         }
 
         [Fact]

@@ -71,6 +71,22 @@ namespace Tests
                 Assert.Equal(new[] { string.Concat(Spl0001.Take(5)), string.Concat(Spl0001.Skip(5)) },
                              doc.GetPages().Select(p => p.Text));
             }
+            // the ASCII85 form holds the same compressed bytes as the hex form, a short last group included
+            Func<EStreamDecode, string[]> streams85 = sd =>
+            {
+                t.GetField("StreamDecode").SetValue(phw, sd);
+                string s = System.Text.Encoding.ASCII.GetString((byte[])Ui.Call(phw, "CreatePdfImage", lines, "SPL0001"));
+                return System.Text.RegularExpressions.Regex.Matches(s, "stream\n(.*?)\nendstream", System.Text.RegularExpressions.RegexOptions.Singleline)
+                    .Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value.Replace("\n", "")).ToArray();
+            };
+            Func<string, byte[]> a85 = s => Enumerable.Range(0, (s.Length + 4) / 5).SelectMany(g =>
+            {
+                int k = Math.Min(5, s.Length - g * 5);
+                long v = Enumerable.Range(0, 5).Aggregate(0L, (a, j) => a * 85 + (j < k ? s[g * 5 + j] - 33 : 84));
+                return Enumerable.Range(0, k - 1).Select(j => (byte)(v >> (24 - 8 * j)));
+            }).ToArray();
+            var hex = streams85(EStreamDecode.AsciiHexDecode).Select(s => Enumerable.Range(0, s.Length / 2).Select(i => Convert.ToByte(s.Substring(i * 2, 2), 16)).ToArray());
+            Assert.Equal(hex, streams85(EStreamDecode.Ascii85Decode).Select(a85));
         }
 
         [Fact]
@@ -92,6 +108,13 @@ namespace Tests
             Assert.Equal(string.Join("\r\n", Spl0001) + "\r\n", File.ReadAllText(Path.Combine(m_s.Folder, "JOB001_20261212.txt"), Ebcdic.SaveEncoding));
             Assert.False(File.Exists(Path.Combine(m_s.Folder, "JOB002_20261213.txt")));
             f.Dispose();
+
+            // a disk without the system volume has no SYS@SPDIR: nothing listed, nothing saved
+            var data = new FenvinixName("DATA");
+            data.Add(new MsdName(data, m_s.Folder, "u", "pw", "VOL001"));
+            var none = new SysSpdir(data);
+            Assert.Empty(none.Items);
+            Assert.Equal(0, none.Save(Path.Combine(m_s.Folder, "{0}.txt")));
         }
 
         [Fact]
@@ -148,6 +171,12 @@ namespace Tests
             Ui.Call(f, "btnOk_Click", null, EventArgs.Empty);
             Assert.Equal("a.spl\nb.spl\n", Ebcdic.ThisSettings.InputFiles);
             Assert.Empty(Directory.GetFiles(m_s.Folder, "*.txt"));
+
+            output.Text = m_s.Folder + "\\none\\SPL0001.txt";   // a folder that is not there: the write fails and says so
+            string strCaption = null;
+            using (Ui.WhenShown(d => d != f && d != m_parent, d => { strCaption = d.Text; d.Close(); }))
+                Ui.Call(f, "btnOk_Click", null, EventArgs.Empty);
+            Assert.Equal("変換エラー", strCaption);
             f.Dispose();
         }
 

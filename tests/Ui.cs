@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -39,6 +40,19 @@ namespace Tests
             var f = new Form { IsMdiContainer = true };
             f.Show();
             return f;
+        }
+
+        /// <summary>Runs act on the first open form that matches, once a modal dialog shows it; Dispose stops the wait.</summary>
+        public static Timer WhenShown(Func<Form, bool> match, Action<Form> act)
+        {
+            var t = new Timer { Interval = 50 };
+            t.Tick += delegate
+            {
+                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
+                if (d != null) { t.Stop(); t.Dispose(); act(d); }
+            };
+            t.Start();
+            return t;
         }
 
         /// <summary>Shows a viewer as an MDI child and lets its Load handler run.</summary>

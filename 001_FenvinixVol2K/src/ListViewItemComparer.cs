@@ -158,15 +158,10 @@ namespace FenvinixVol2K
 			ListViewItem lv1 = ( ListViewItem )x;
 			ListViewItem lv2 = ( ListViewItem )y;
 
-			// If either item lacks the column, the comparer resets itself to column 0, Ascending
-			// and String; the reset lasts for later calls.
-			if (	lv1.SubItems.Count <= _column
-				|| 	lv2.SubItems.Count <= _column ) 
-			{
-				_column = 0;
-				_order = SortOrder.Ascending;
-				_mode = ComparerMode.String;
-			}
+			// An item without the column compares as a blank cell there; column, order and mode
+			// stay as they are.
+			string text1 = lv1.SubItems.Count > _column ? lv1.SubItems[ _column ].Text : "";
+			string text2 = lv2.SubItems.Count > _column ? lv2.SubItems[ _column ].Text : "";
 
 			// A per-column mode overwrites Mode and stays there, so a column beyond the array uses
 			// the last mode set.
@@ -178,15 +173,15 @@ namespace FenvinixVol2K
 			switch( _mode )
 			{
 				case ComparerMode.String:
-					compareResult = String.Compare( lv1.SubItems[ _column ].Text,		// ListViewItem のString比較時
-													lv2.SubItems[ _column ].Text );
+					compareResult = String.Compare( text1,		// ListViewItem のString比較時
+													text2 );
 					break;
 				case ComparerMode.Integer:
 					// Commas and percent signs are stripped, so "1,234" and "12%" parse as 1234
 					// and 12. If either text fails to parse, both are compared as strings.
-					if( Int32.TryParse( lv1.SubItems[ _column ].Text.Replace( ",", "" ).Replace( "%", "" ),
+					if( Int32.TryParse( text1.Replace( ",", "" ).Replace( "%", "" ),
 															out xOffset ) 
-					&&	Int32.TryParse( lv2.SubItems[ _column ].Text.Replace( ",", "" ).Replace( "%", "" ),
+					&&	Int32.TryParse( text2.Replace( ",", "" ).Replace( "%", "" ),
 															out yOffset ) )	// ListViewItem のInt比較時
 					{
 						xOffset = xOffset - yOffset;
@@ -199,15 +194,15 @@ namespace FenvinixVol2K
 					}
 					else
 					{
-						compareResult = String.Compare( lv1.SubItems[ _column ].Text,	// ListViewItem のString比較時
-														lv2.SubItems[ _column ].Text );
+						compareResult = String.Compare( text1,	// ListViewItem のString比較時
+														text2 );
 					}
 					
 					break;
 				case ComparerMode.Double:
-					if( Double.TryParse( lv1.SubItems[ _column ].Text.Replace( ",", "" ).Replace( "%", "" ),
+					if( Double.TryParse( text1.Replace( ",", "" ).Replace( "%", "" ),
 															out xDouble ) 
-					&&	Double.TryParse( lv2.SubItems[ _column ].Text.Replace( ",", "" ).Replace( "%", "" ),
+					&&	Double.TryParse( text2.Replace( ",", "" ).Replace( "%", "" ),
 															out yDouble ) )	// ListViewItem のDouble比較時
 					{
 						// Only the sign of the difference is used.
@@ -221,22 +216,22 @@ namespace FenvinixVol2K
 					}
 					else
 					{
-						compareResult = String.Compare( lv1.SubItems[ _column ].Text,	// ListViewItem のString比較時
-														lv2.SubItems[ _column ].Text );
+						compareResult = String.Compare( text1,	// ListViewItem のString比較時
+														text2 );
 					}
 			
 					break;
 				case ComparerMode.DateTime:
 					// DateTime.TryParse follows the current culture.
-					if( DateTime.TryParse( lv1.SubItems[ _column ].Text, out xDt ) 
-					&&	DateTime.TryParse( lv2.SubItems[ _column ].Text, out yDt ) )	// ListViewItem のDateTime比較時
+					if( DateTime.TryParse( text1, out xDt ) 
+					&&	DateTime.TryParse( text2, out yDt ) )	// ListViewItem のDateTime比較時
 					{
 						compareResult = DateTime.Compare( xDt, yDt );
 					}
 					else
 					{
-						compareResult = String.Compare( lv1.SubItems[ _column ].Text,	// ListViewItem のString比較時
-														lv2.SubItems[ _column ].Text );
+						compareResult = String.Compare( text1,	// ListViewItem のString比較時
+														text2 );
 					}
 			
 					break;

@@ -267,7 +267,7 @@ namespace FenvinixVol2K
             PdfObject poParentResource = new PdfObject("{0} 0 obj\n<< {{0}}>>\nendobj\n");
 
             // 1 Font object
-            PdfObject poFont = new PdfObject(FontName.IndexOf("ゴシック") > 0
+            PdfObject poFont = new PdfObject(FontName.IndexOf("ゴシック") >= 0
                 ? "{0} 0 obj\n<< /Type /Font /Subtype /Type0 /BaseFont /#82l#82r#83S#83V#83b#83N\n/DescendantFonts [ << /Type /Font /Subtype /CIDFontType2\n/BaseFont /#82l#82r#83S#83V#83b#83N /WinCharSet 128 /FontDescriptor <<\n/Type /FontDescriptor /FontName /#82l#82r#83S#83V#83b#83N /Flags 39\n/FontBBox [ -150 -147 1100 853 ] /MissingWidth 507 /StemV 92 /StemH 92\n/ItalicAngle 0 /CapHeight 853 /XHeight 597 /Ascent 853 /Descent -147 /Leading 0\n/MaxWidth 1000 /AvgWidth 507 /Style << /Panose <0805020B0609000000000000> >> >>\n/CIDSystemInfo << /Registry (Adobe) /Ordering (Japan1) /Supplement 2 >> /DW 1000\n/W [ 231 389 500 631 631 500 ] >> ] /Encoding /90ms-RKSJ-H >>\nendobj\n"
                 : "{0} 0 obj\n<< /Type /Font /Subtype /Type0 /BaseFont /#82l#82r#96#BE#92#A9\n/DescendantFonts [ << /Type /Font /Subtype /CIDFontType2\n/BaseFont /#82l#82r#96#BE#92#A9 /WinCharSet 128/FontDescriptor <<\n/Type /FontDescriptor /FontName /#82l#82r#96#BE#92#A9 /Flags 7\n/FontBBox [ -100 -141 1100 1000 ] /MissingWidth 500 /StemV 91 /StemH 91\n/ItalicAngle 0 /CapHeight 859 /XHeight 430 /Ascent 859 /Descent -141 /Leading 0\n/MaxWidth 1000 /AvgWidth 500 /Style << /Panose <000000400000000000000000> >> >>\n/CIDSystemInfo << /Registry(Adobe) /Ordering(Japan1) /Supplement 2 >> /DW 1000\n/W [ 231 389 500 631 631 500 ] >> ] /Encoding /90ms-RKSJ-H >>\nendobj\n");
 
@@ -457,8 +457,8 @@ namespace FenvinixVol2K
             StringBuilder sb = new StringBuilder();
             byte[] buf85 = new byte[5];
             int x = 0;
-            // Takes 4 bytes at a time. A shorter tail leaves its mask partly set, which limits how
-            // many output digits are emitted.
+            // Takes 4 bytes at a time. A shorter tail of n bytes is padded with zeros and only its
+            // first n + 1 digits are emitted.
             for (int i = 0; i < buf.Length; i += 4)
             {
                 uint n = (uint)(buf[i]) << 24;
@@ -512,7 +512,7 @@ namespace FenvinixVol2K
                 buf85[0] = (byte)(n + 33);
                 pt++;
 
-                sb.Append(Encoding.ASCII.GetString(buf85, 0, pt));
+                sb.Append(Encoding.ASCII.GetString(buf85, 0, Math.Min(pt, buf.Length - i + 1)));
                 // Inserts a line break after every 25 groups.
                 if ((++x) % 25 == 0)
                 {

@@ -156,12 +156,13 @@ namespace FenvinixVol2K
 			Items = ( si == null ) ? ss.Items : si;
 		}
 		/// <summary>
-		/// Only the sys@spdir file on volume fenvinix000 is read, and m_ss is created only when that
-		/// file is found.
+		/// Only the sys@spdir file on volume fenvinix000 is read; without that file there are no
+		/// items.
 		/// </summary>
 		public SysSpdir( FenvinixName an )
 		{
 			m_vols = new VolumeCollection( an );
+			m_ss = new SortedDictionary<string, List<SysSpdirItem>>();
 			foreach( Volume vol in m_vols.Values )
 			{
 				if( vol.VolumeName.ToLower() == "fenvinix000" )
@@ -172,7 +173,6 @@ namespace FenvinixVol2K
 						if( fd != null && fd.ID.FileName.ToLower() == "sys@spdir" )
 						{
 							byte [] buf = fd.GetBytes();
-							m_ss = new SortedDictionary<string, List<SysSpdirItem>>();
 							// Records start at 0x100 and are 0x80 bytes apart; a second byte of
 							// 0xff ends the list.
 							for( int n = 0x100 ; n < buf.Length ; n += 0x80 )

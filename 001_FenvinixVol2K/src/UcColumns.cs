@@ -140,7 +140,7 @@ namespace FenvinixVol2K {
                             // A second width of 0 is shown blank; the getter reads it back through
                             // CMisc.ToInt32 rather than Convert.ToInt32.
                             item.SubItems.Add(rec.Width2 == 0 ? "" : rec.Width2.ToString());
-                            item.SubItems.Add("");
+                            item.SubItems.Add(rec.Matching);
                             item.SubItems.Add("");
                         }
                         SetIsItemChecked(item, rec.Checked);
@@ -276,6 +276,7 @@ namespace FenvinixVol2K {
                         foreach (ListViewItem item in lvFields.SelectedItems) {
                             SetIsItemChecked(item, !bChecked);
                         }
+                        FieldsItemCheckedChanged();
                     }
                 }
             }

@@ -67,7 +67,8 @@ namespace FenvinixVol2K {
 
         public bool IsDisplayCell(int column, int row) {
             DataGridViewCell curCell = FirstDisplayedCell;
-            // Mono keeps no FirstDisplayedCell (it stays null); it asks values only for cells it paints.
+            // No cell is displayed (or Mono, which keeps no FirstDisplayedCell): values are asked
+            // only for cells that are painted.
             if (curCell == null) return true;
             // The range is inclusive of first index plus count, so one row and column past the
             // partly visible edge also count as displayed.
@@ -119,6 +120,10 @@ namespace FenvinixVol2K {
             // the first/last row, Left/Right to the first/last column.
             if (m_bEndKey) {
                 m_bEndKey = false;
+                // With no current cell (an empty grid, say) there is no row or column to jump from.
+                if (CurrentCell == null && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.End)) {
+                    return true;
+                }
                 if (e.KeyCode == Keys.Up) {
                     CurrentCell = this[CurrentCellAddress.X, 0];
                     FirstDisplayedScrollingRowIndex = 0;

@@ -72,10 +72,11 @@ namespace FenvinixVol2K {
                     brush = Brushes.Black;
 
                 if (strItems.Length == 2) {
+                    // The columns are drawn with TextRenderer, which measured them in ItemsAdded.
                     Rectangle rc = new Rectangle(e.Bounds.Left, e.Bounds.Top + 1, m_maxWidth1, e.Bounds.Height);
                     Rectangle rc2 = new Rectangle(e.Bounds.Left + m_maxWidth1, e.Bounds.Top + 1, m_maxWidth2, e.Bounds.Height);
-                    e.Graphics.DrawString(strItems[0].Trim(), this.Font, brush, rc);
-                    e.Graphics.DrawString(m_strSplit + " " + strItems[1].Trim(), this.Font, brush, rc2);
+                    TextRenderer.DrawText(e.Graphics, strItems[0].Trim(), this.Font, rc, ((SolidBrush)brush).Color);
+                    TextRenderer.DrawText(e.Graphics, m_strSplit + " " + strItems[1].Trim(), this.Font, rc2, ((SolidBrush)brush).Color);
                 }
                 else {
                     Rectangle rc = new Rectangle(e.Bounds.Left, e.Bounds.Top + 1, e.Bounds.Width, e.Bounds.Height);

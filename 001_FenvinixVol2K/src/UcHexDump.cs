@@ -382,13 +382,12 @@ namespace FenvinixVol2K {
 				}
 				else if (m_vol != null) {
 					if (this.RowByteCount == 80) {
-						// The row count is capped at 100,000,000 rows. The cast to int happens
-						// before Math.Min, so a quotient above int range wraps before the cap is
-						// applied.
-						lvDump.VirtualListSize = (int)Math.Min(100000000, (int)(m_vol.Length / ((long)(64)))); // 256バイトを4行で表示する
+						// The row count is capped at 100,000,000 rows; the cap is applied to the
+						// long quotient, before the cast to int.
+						lvDump.VirtualListSize = (int)Math.Min(100000000, (m_vol.Length / ((long)(64)))); // 256バイトを4行で表示する
 					}
 					else {
-						lvDump.VirtualListSize = (int)Math.Min(100000000, (int)(m_vol.Length / ((long)(this.RowByteCount))));								
+						lvDump.VirtualListSize = (int)Math.Min(100000000, (m_vol.Length / ((long)(this.RowByteCount))));								
 					}
 				}
 			}

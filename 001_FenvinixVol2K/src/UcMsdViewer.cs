@@ -613,7 +613,8 @@ namespace FenvinixVol2K
 		{
 			get
 			{
-				return this.HTruckStep / m_H.HorizontalScaleDistance;
+				// At least one unit, as a track may hold fewer units than the zoom's subdivisions.
+				return Math.Max(1, this.HTruckStep / m_H.HorizontalScaleDistance);
 			}
 		}
 		private int HTruckStep
@@ -633,7 +634,7 @@ namespace FenvinixVol2K
 
 		private void picMsdView_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			if (m_fv != null)
+			if (m_fv != null && m_vol != null)
 			{
 			
 				Graphics g = e.Graphics;
@@ -647,8 +648,8 @@ namespace FenvinixVol2K
 						Rectangle clipDisplaySize = new Rectangle(-picMsdView.Left, -picMsdView.Top, pnlMsdView.Width, pnlMsdView.Height);
 						pn.DashStyle = DashStyle.Dot;
 						// Vertical grid lines are spaced HStep units apart, which divides one
-						// track into HorizontalScaleDistance parts. HStep must be positive or this
-						// loop never ends.
+						// track into HorizontalScaleDistance parts (or lines each unit of a shorter
+						// track).
 						for(int x = 0;x < CylinderSector256Count;x += HStep)
 							if (0 < x) g.DrawLine(pn, (int)(m_H.Scale * x), clipDisplaySize.Top, (int)(m_H.Scale * x), clipDisplaySize.Bottom);
 						for(int y = 0;y < m_vol.CylinderCount;y += VStep)
@@ -722,6 +723,7 @@ namespace FenvinixVol2K
 			// While a selection is locked, only the sector address label follows the mouse.
 			if (IsCurrentViewItemSelected != true)
 			{
+				m_curViewItem = null;
 				foreach(MsdFileViewItem itm in m_fv)
 				{
 					for(int i = 0;i < 4;i++)
@@ -788,6 +790,9 @@ namespace FenvinixVol2K
 
 		private void picHScale_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
+			if (m_vol == null)
+				return;
+
 			using(Font f = new Font("Arial", 7))
 			{
 				using(Pen pn = new Pen(Color.Gray, 1))

@@ -810,7 +810,7 @@ namespace FenvinixVol2K
                     {
                         if (nOldPgs + 10000 <= nCount)
                         {
-                            int nPgs = (nCount * 100) / kec.Length;
+                            int nPgs = kec.Length > 0 ? (nCount * 100) / kec.Length : 0;
                             FenvinixVolSystem.ThisSystem.SetMessageText(String.Format("表の索引エントリを読み込んでいます ({0}%)...      ([Ctrl]+[Alt] で中断します)", nPgs), nPgs);
                             nOldPgs = nCount;
 
@@ -971,6 +971,7 @@ namespace FenvinixVol2K
 
                     if (m_selectedTabIndex == 2)
                     {
+                        string strError = "";
                         this.Cursor = Cursors.WaitCursor;
                         try
                         {
@@ -999,9 +1000,10 @@ namespace FenvinixVol2K
 
                                 #endregion
                             }
-                            catch
+                            catch (Exception ex)
                             {
                                 m_kec = null;
+                                strError = "表データを読み込めませんでした。(" + ex.Message + ")";
                             }
                         }
                         finally
@@ -1011,7 +1013,7 @@ namespace FenvinixVol2K
 
                         if (m_kec == null)
                         {
-                            FenvinixVolSystem.ThisSystem.SetMessageTextAutoClear();
+                            FenvinixVolSystem.ThisSystem.SetMessageTextAutoClear(strError);
                             return;
                         }
                         else
@@ -1335,7 +1337,7 @@ namespace FenvinixVol2K
 
                             if (strText.Length > 0)
                             {
-                                saveFileDialog1.Title = String.Format("\"{0}\" の項目情報の保存先ファイルを指定してください", lvTables.SelectedItems[0].SubItems[(int)ETablesIndex.Kihonhyomei].Text);
+                                saveFileDialog1.Title = String.Format("\"{0}\" の項目情報の保存先ファイルを指定してください", lvTables.SelectedItems.Count == 1 ? lvTables.SelectedItems[0].SubItems[(int)ETablesIndex.Kihonhyomei].Text : this.Text.Trim());
                                 saveFileDialog1.Filter = "テキストファイル (*.TXT)|*.TXT|CSVファイル (*.CSV)|*.CSV|All files (*.*)|*.*";
                                 if (lvTables.SelectedItems.Count == 1)
                                 {
@@ -1447,7 +1449,7 @@ namespace FenvinixVol2K
                                                 RecordKey key = new RecordKey();
                                                 if (lvKeyList.SelectedItems.Count > 0)
                                                 {
-                                                    key.LoadRecord(m_vol, m_rd, lvKeyList.SelectedItems[0].Index, m_ra.From, new RecordKey.OnReadRecordEvent(this.onSaveRecordEvent));
+                                                    key.LoadRecord(m_vol, m_rd, lvKeyList.SelectedItems[0].Index, m_ra.From - 1, new RecordKey.OnReadRecordEvent(this.onSaveRecordEvent));
                                                 }
                                                 else
                                                 {
@@ -1568,8 +1570,9 @@ namespace FenvinixVol2K
                         {
                             TableListSetup();
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(this, "基本表の一覧を読み込めませんでした。\r\n\r\n  " + ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                         finally
                         {
@@ -1588,173 +1591,187 @@ namespace FenvinixVol2K
         {
             VolumeCollection vol = new VolumeCollection(an);
 
-            DataDictionary dd = new DataDictionary(vol, strDdf);
-            if (dd.Ddf != null)
+            try
             {
-                RecordDefinition rd = new RecordDefinition();
-
-                SortedKeyEntryList ske = dd.Ddf.GetSortedKeyEntryList();
-
-                byte[] bufA = ske.ReadArecord(dd.Ddf);
-                if (bufA != null)
+                DataDictionary dd = new DataDictionary(vol, strDdf);
+                if (dd.Ddf != null)
                 {
-                    StringBuilder sbBuff = new StringBuilder();
+                    RecordDefinition rd = new RecordDefinition();
 
-                    for (int i = 0; i < 2; i++)
+                    SortedKeyEntryList ske = dd.Ddf.GetSortedKeyEntryList();
+
+                    byte[] bufA = ske.ReadArecord(dd.Ddf);
+                    if (bufA != null)
                     {
-                        int nTableNo = 1;
-                        byte[] bufT = (i == 0) ? ske.Read1stTrecord(dd.Ddf, bufA) : ske.Read2ndTrecord(dd.Ddf, bufA);
+                        StringBuilder sbBuff = new StringBuilder();
 
-                        while (bufT != null)
+                        for (int i = 0; i < 2; i++)
                         {
-                            byte[] bufR = ske.ReadRrecord(dd.Ddf, bufT);
+                            int nTableNo = 1;
+                            byte[] bufT = (i == 0) ? ske.Read1stTrecord(dd.Ddf, bufA) : ske.Read2ndTrecord(dd.Ddf, bufA);
 
-                            if (bufR != null)
+                            while (bufT != null)
                             {
-                                string strVolumeName = "";
-                                string strHensei = "";
+                                byte[] bufR = ske.ReadRrecord(dd.Ddf, bufT);
 
-                                string strFilename = D.GetString(bufR, 35, 17);
-                                long nRecordLength = Convert.ToInt32(D.GetString(bufR, 61, 4));
-
-                                FullFileName ffn = new FullFileName("", strFilename, "");
-                                foreach (Volume vol2 in vol.Values)
+                                if (bufR != null)
                                 {
-                                    FileDirectory fd = vol2.GetFileDirectory(ffn) as FileDirectory;
-                                    if (fd != null)
+                                    string strVolumeName = "";
+                                    string strHensei = "";
+
+                                    string strFilename = D.GetString(bufR, 35, 17);
+                                    long nRecordLength = Convert.ToInt32(D.GetString(bufR, 61, 4));
+
+                                    FullFileName ffn = new FullFileName("", strFilename, "");
+                                    foreach (Volume vol2 in vol.Values)
                                     {
-                                        strVolumeName = fd.Vol.VolumeName;
-                                        strHensei = fd.FileOrganization.ToString() + fd.FileType.ToString();
-                                        break;
+                                        FileDirectory fd = vol2.GetFileDirectory(ffn) as FileDirectory;
+                                        if (fd != null)
+                                        {
+                                            strVolumeName = fd.Vol.VolumeName;
+                                            strHensei = fd.FileOrganization.ToString() + fd.FileType.ToString();
+                                            break;
+                                        }
+                                    }
+
+                                    string str_01 = D.GetString(bufT, 1, 17).TrimEnd();
+                                    string str_02 = J.GetString(bufT, 31, 18).TrimEnd();
+                                    string str_03 = strFilename.TrimEnd();
+                                    string str_04 = J.GetString(bufT, 101, 10).TrimEnd();
+                                    long nRecordLength_ = nRecordLength;
+                                    string strVolumeName_ = strVolumeName.TrimEnd();
+                                    string strHensei_ = strHensei.TrimEnd();
+
+
+                                    if (rd.LoadRecordDefinition(ske, vol, dd.Ddf, bufT))
+                                    {
+                                        foreach (UDRecord ur in rd.Columns)
+                                        {
+                                            string item1 = ur.ColumnName.TrimEnd();
+                                            string item2 = ur.ColumnJName.TrimEnd();
+                                            char ch_item3 = ur.Type;
+                                            int n_item4 = ur.Position;
+                                            int n_item5 = ur.Width1;
+                                            int n_item6 = ur.Width2;
+                                            bool b_item7 = ur.IsNumeric;
+
+                                            sbBuff.AppendFormat("{0:0000}\t", (i * 1000) + nTableNo);
+                                            sbBuff.AppendFormat("{0}\t", str_01);
+                                            sbBuff.AppendFormat("{0}\t", str_02);
+                                            sbBuff.AppendFormat("{0}\t", str_03);
+                                            sbBuff.AppendFormat("{0}\t", str_04);
+                                            sbBuff.AppendFormat("{0}\t", nRecordLength_);
+                                            sbBuff.AppendFormat("{0}\t", strVolumeName_);
+                                            sbBuff.AppendFormat("{0}\t", strHensei_);
+                                            sbBuff.AppendFormat("{0}\t", item1);
+                                            sbBuff.AppendFormat("{0}\t", item2);
+                                            sbBuff.AppendFormat("{0}\t", ch_item3);
+                                            sbBuff.AppendFormat("{0}\t", n_item4);
+                                            sbBuff.AppendFormat("{0}\t", n_item5);
+                                            sbBuff.AppendFormat("{0}\t", n_item6);
+                                            sbBuff.AppendFormat("{0}\r\n", b_item7 ? 1 : 0);
+                                        }
+
+                                        nTableNo++;
                                     }
                                 }
 
-                                string str_01 = D.GetString(bufT, 1, 17).TrimEnd();
-                                string str_02 = J.GetString(bufT, 31, 18).TrimEnd();
-                                string str_03 = strFilename.TrimEnd();
-                                string str_04 = J.GetString(bufT, 101, 10).TrimEnd();
-                                long nRecordLength_ = nRecordLength;
-                                string strVolumeName_ = strVolumeName.TrimEnd();
-                                string strHensei_ = strHensei.TrimEnd();
-
-
-                                if (rd.LoadRecordDefinition(ske, vol, dd.Ddf, bufT))
-                                {
-                                    foreach (UDRecord ur in rd.Columns)
-                                    {
-                                        string item1 = ur.ColumnName.TrimEnd();
-                                        string item2 = ur.ColumnJName.TrimEnd();
-                                        char ch_item3 = ur.Type;
-                                        int n_item4 = ur.Position;
-                                        int n_item5 = ur.Width1;
-                                        int n_item6 = ur.Width2;
-                                        bool b_item7 = ur.IsNumeric;
-
-                                        sbBuff.AppendFormat("{0:0000}\t", (i * 1000) + nTableNo);
-                                        sbBuff.AppendFormat("{0}\t", str_01);
-                                        sbBuff.AppendFormat("{0}\t", str_02);
-                                        sbBuff.AppendFormat("{0}\t", str_03);
-                                        sbBuff.AppendFormat("{0}\t", str_04);
-                                        sbBuff.AppendFormat("{0}\t", nRecordLength_);
-                                        sbBuff.AppendFormat("{0}\t", strVolumeName_);
-                                        sbBuff.AppendFormat("{0}\t", strHensei_);
-                                        sbBuff.AppendFormat("{0}\t", item1);
-                                        sbBuff.AppendFormat("{0}\t", item2);
-                                        sbBuff.AppendFormat("{0}\t", ch_item3);
-                                        sbBuff.AppendFormat("{0}\t", n_item4);
-                                        sbBuff.AppendFormat("{0}\t", n_item5);
-                                        sbBuff.AppendFormat("{0}\t", n_item6);
-                                        sbBuff.AppendFormat("{0}\r\n", b_item7 ? 1 : 0);
-                                    }
-
-                                    nTableNo++;
-                                }
+                                bufT = ske.ReadNextTrecord(dd.Ddf, bufT);
                             }
-
-                            bufT = ske.ReadNextTrecord(dd.Ddf, bufT);
                         }
+                        File.WriteAllText(strOutputFile, sbBuff.ToString(), Ebcdic.SaveEncoding);
                     }
-                    File.WriteAllText(strOutputFile, sbBuff.ToString(), Ebcdic.SaveEncoding);
                 }
+            }
+            finally
+            {
+                vol.CloseAll();
             }
         }
         public static void CreateDdfDateColumnsFile(FenvinixName an, string strOutputFile, string strDdf)
         {
             VolumeCollection vol = new VolumeCollection(an);
 
-            DataDictionary dd = new DataDictionary(vol, strDdf);
-            if (dd.Ddf != null)
+            try
             {
-                RecordDefinition rd = new RecordDefinition();
-
-                SortedKeyEntryList ske = dd.Ddf.GetSortedKeyEntryList();
-
-                byte[] bufA = ske.ReadArecord(dd.Ddf);
-                if (bufA != null)
+                DataDictionary dd = new DataDictionary(vol, strDdf);
+                if (dd.Ddf != null)
                 {
-                    StringBuilder sbBuff = new StringBuilder();
+                    RecordDefinition rd = new RecordDefinition();
 
-                    for (int i = 0; i < 2; i++)
+                    SortedKeyEntryList ske = dd.Ddf.GetSortedKeyEntryList();
+
+                    byte[] bufA = ske.ReadArecord(dd.Ddf);
+                    if (bufA != null)
                     {
-                        int nTableNo = 1;
-                        byte[] bufT = (i == 0) ? ske.Read1stTrecord(dd.Ddf, bufA) : ske.Read2ndTrecord(dd.Ddf, bufA);
+                        StringBuilder sbBuff = new StringBuilder();
 
-                        while (bufT != null)
+                        for (int i = 0; i < 2; i++)
                         {
-                            byte[] bufR = ske.ReadRrecord(dd.Ddf, bufT);
+                            int nTableNo = 1;
+                            byte[] bufT = (i == 0) ? ske.Read1stTrecord(dd.Ddf, bufA) : ske.Read2ndTrecord(dd.Ddf, bufA);
 
-                            if (bufR != null)
+                            while (bufT != null)
                             {
-                                long nRecord = 0;
+                                byte[] bufR = ske.ReadRrecord(dd.Ddf, bufT);
 
-                                string strFilename = D.GetString(bufR, 35, 17);
-                                long nRecordLength = Convert.ToInt32(D.GetString(bufR, 61, 4));
-
-                                FullFileName ffn = new FullFileName("", strFilename, "");
-                                foreach (Volume vol2 in vol.Values)
+                                if (bufR != null)
                                 {
-                                    FileDirectory fd = vol2.GetFileDirectory(ffn) as FileDirectory;
-                                    if (fd != null)
+                                    long nRecord = 0;
+
+                                    string strFilename = D.GetString(bufR, 35, 17);
+                                    long nRecordLength = Convert.ToInt32(D.GetString(bufR, 61, 4));
+
+                                    FullFileName ffn = new FullFileName("", strFilename, "");
+                                    foreach (Volume vol2 in vol.Values)
                                     {
-                                        nRecord = (long)fd.RecordCount;
-                                        break;
-                                    }
-                                }
-
-                                string str_01 = D.GetString(bufT, 1, 17).TrimEnd();
-                                string str_02 = J.GetString(bufT, 31, 18).TrimEnd();
-                                long nRecordLength_ = nRecord;
-
-                                if (rd.LoadRecordDefinition(ske, vol, dd.Ddf, bufT))
-                                {
-                                    foreach (UDRecord ur in rd.Columns)
-                                    {
-                                        string item1 = ur.ColumnName.TrimEnd();
-                                        string item2 = ur.ColumnJName.TrimEnd();
-                                        char ch_item3 = ur.Type;
-                                        int n_item5 = ur.Width1;
-
-                                        sbBuff.AppendFormat("{0}\t", str_01);
-                                        sbBuff.AppendFormat("{0}\t", item1);
-                                        sbBuff.AppendFormat("{0}\t", n_item5);
-                                        sbBuff.AppendFormat("{0:0000}\t", (i * 1000) + nTableNo);
-                                        sbBuff.AppendFormat("{0}\t", str_02);
-                                        sbBuff.AppendFormat("{0}\t", item2);
-                                        sbBuff.AppendFormat("{0}\t", nRecordLength_);
-                                        sbBuff.AppendFormat("{0}\r\n", ch_item3);
+                                        FileDirectory fd = vol2.GetFileDirectory(ffn) as FileDirectory;
+                                        if (fd != null)
+                                        {
+                                            nRecord = (long)fd.RecordCount;
+                                            break;
+                                        }
                                     }
 
-                                    nTableNo++;
+                                    string str_01 = D.GetString(bufT, 1, 17).TrimEnd();
+                                    string str_02 = J.GetString(bufT, 31, 18).TrimEnd();
+                                    long nRecordLength_ = nRecord;
+
+                                    if (rd.LoadRecordDefinition(ske, vol, dd.Ddf, bufT))
+                                    {
+                                        foreach (UDRecord ur in rd.Columns)
+                                        {
+                                            string item1 = ur.ColumnName.TrimEnd();
+                                            string item2 = ur.ColumnJName.TrimEnd();
+                                            char ch_item3 = ur.Type;
+                                            int n_item5 = ur.Width1;
+
+                                            sbBuff.AppendFormat("{0}\t", str_01);
+                                            sbBuff.AppendFormat("{0}\t", item1);
+                                            sbBuff.AppendFormat("{0}\t", n_item5);
+                                            sbBuff.AppendFormat("{0:0000}\t", (i * 1000) + nTableNo);
+                                            sbBuff.AppendFormat("{0}\t", str_02);
+                                            sbBuff.AppendFormat("{0}\t", item2);
+                                            sbBuff.AppendFormat("{0}\t", nRecordLength_);
+                                            sbBuff.AppendFormat("{0}\r\n", ch_item3);
+                                        }
+
+                                        nTableNo++;
+
+                                    }
 
                                 }
 
+                                bufT = ske.ReadNextTrecord(dd.Ddf, bufT);
                             }
-
-                            bufT = ske.ReadNextTrecord(dd.Ddf, bufT);
                         }
+                        File.WriteAllText(strOutputFile, sbBuff.ToString(), Ebcdic.SaveEncoding);
                     }
-                    File.WriteAllText(strOutputFile, sbBuff.ToString(), Ebcdic.SaveEncoding);
                 }
+            }
+            finally
+            {
+                vol.CloseAll();
             }
         }
 

@@ -365,9 +365,10 @@ namespace FenvinixVol2K
             try
             {
                 this.UpdateList();
-                // The button stays disabled for one more second, which blocks repeated clicks.
-                // This also blocks the UI thread.
-                System.Threading.Thread.Sleep(1000);
+                // The button stays disabled for one more second, which blocks repeated clicks;
+                // messages are handled meanwhile, so those clicks reach the disabled button.
+                DateTime dtEnd = DateTime.Now.AddSeconds(1);
+                while (DateTime.Now < dtEnd) { CMisc.DoEvents(); System.Threading.Thread.Sleep(10); }
 
             }
             finally { this.btnUpdate.Enabled = true; }
@@ -488,7 +489,8 @@ namespace FenvinixVol2K
                 }
 
                 //保存を実行！
-                this.Save(fn, "\t");
+                if (!this.Save(fn, "\t"))
+                    MessageBox.Show(this, "拡張子が .txt のファイルにだけ保存できます。", "保存エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

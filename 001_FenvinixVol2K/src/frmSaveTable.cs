@@ -382,7 +382,7 @@ namespace FenvinixVol2K
                 this.lvRowArea.Items.Insert(this.lvRowArea.SelectedItems[0].Index, item);
                 this.Renumber();
                 // Clears the old selection so that only the new row is selected afterwards.
-                this.lvRowArea.SelectedItems[0].Selected = false;
+                this.lvRowArea.SelectedItems.Clear();
             }
             else
             {

@@ -246,9 +246,7 @@ namespace FenvinixVol2K
                 strText = strLastText;
               }
             }
-            // Substring throws on text shorter than two characters; the empty catch then leaves
-            // nTextLength at 0 and the error message is shown.
-            if (strText.Substring(0, 2) == "\r\n")
+            if (strText.StartsWith("\r\n", StringComparison.Ordinal))
               strText = strText.Substring(2);
             nTextLength = strText.Length;
             if (nTextLength > 0)
@@ -261,7 +259,7 @@ namespace FenvinixVol2K
                                MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
           }
-          catch { }
+          catch { nTextLength = 0; }
           if (nTextLength == 0)
           {
             MessageBox.Show(this, "変換できません。ファイルを確認してください。", "変換エラー",

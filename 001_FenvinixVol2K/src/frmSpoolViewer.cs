@@ -110,6 +110,7 @@ namespace FenvinixVol2K
       #region "Reversed Chart"
       for (int i = 0; i < strLines.Length; i++)
       {
+        blnNewPage = true;
         for (int j = 0; j < arrInclude.Length; j++)
         {
           // The first pass stops at the first matching line and, when one is found, rebuilds the
@@ -206,8 +207,8 @@ namespace FenvinixVol2K
         string strSaveFile = this.GetSaveFileName("ファイルの保存先を指定してください", strVolumeName);
         if (strSaveFile.Length > 0)
         {
-          // The extension test is case-sensitive, so ".PDF" is saved as plain text.
-          if (Path.GetExtension(strSaveFile) == ".pdf")
+          // The extension test ignores case, so ".PDF" is saved as a PDF too.
+          if (Path.GetExtension(strSaveFile).ToLower() == ".pdf")
           {
             using (frmPdfSave frmPdfSave = new frmPdfSave())
             {
@@ -222,13 +223,14 @@ namespace FenvinixVol2K
                                                        frmPdfSave.PageLineCount,
                                                        frmPdfSave.FontName);
                 phw.StreamDecode = frmPdfSave.StreamDecode;
-                File.WriteAllBytes(strSaveFile, phw.CreatePdfImage(GetLines(txtSpoolText.Lines,
-                                                                              frmPdfSave.PageLineCount,
-                                                                              frmPdfSave.IncludeString),
-                                                                              strVolumeName));
-                // A PDF with zero pages is still written to disk before this message is shown.
+                byte[] bytPdf = phw.CreatePdfImage(GetLines(txtSpoolText.Lines,
+                                                            frmPdfSave.PageLineCount,
+                                                            frmPdfSave.IncludeString),
+                                                            strVolumeName);
+                // A PDF with zero pages is not written.
                 if (phw.PageCount > 0)
                 {
+                  File.WriteAllBytes(strSaveFile, bytPdf);
                   if (frmPdfSave.IsOpenPdf)
                   {
                     System.Diagnostics.Process.Start(strSaveFile);

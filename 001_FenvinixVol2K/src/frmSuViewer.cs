@@ -411,18 +411,18 @@ namespace FenvinixVol2K
 
                 if (Path.GetExtension(saveFileDialog1.FileName).Length == 0)
                 {
-                    // FilterIndex is 1-based, so case 0 never matches. With a blank extension,
-                    // "CBL" (index 1) gets ".cob", "COB" (index 2) gets ".txt", and "Text" or
-                    // "All" get nothing.
+                    // FilterIndex is 1-based. With a blank extension, "CBL" (index 1) gets ".cbl",
+                    // "COB" (index 2) gets ".cob", "Text" (index 3) gets ".txt", and "All" gets
+                    // nothing.
                     switch (saveFileDialog1.FilterIndex)
                     {
-                        case 0:
+                        case 1:
                             strFileName += ".cbl";
                             break;
-                        case 1:
+                        case 2:
                             strFileName += ".cob";
                             break;
-                        case 2:
+                        case 3:
                             strFileName += ".txt";
                             break;
                         default:
@@ -502,7 +502,7 @@ namespace FenvinixVol2K
                                         sExt = sExt.Trim();
                                         #endregion
 
-                                        if (chkListCopySuID.Checked && cmbListCopySu.SelectedIndex >= 0)
+                                        if (chkListCopySuID.Checked && lvi.SubItems[(int)ESuListIndex.Type].Text.Trim() == "CBL" && cmbListCopySu.SelectedIndex >= 0)
                                         {
                                             #region COPY文を展開したファイルを保存
                                             string strMemberName = lvi.SubItems[(int)ESuListIndex.Name].Text;
@@ -573,9 +573,7 @@ namespace FenvinixVol2K
 
                         if (i > 0)
                         {
-                            // The message reports CheckedCount, not i. It can overstate the number
-                            // saved when expansion skipped some members.
-                            FenvinixVolSystem.ThisSystem.SetMessageTextAutoClear(string.Format("{0:#,##0}個のファイルを保存しました", CheckedCount), 1500);
+                            FenvinixVolSystem.ThisSystem.SetMessageTextAutoClear(string.Format("{0:#,##0}個のファイルを保存しました", i), 1500);
                         }
 
                         return true;

@@ -105,6 +105,8 @@ namespace DorreRex
                 }
                 catch
                 {
+                    // Items of the volumes read before the failure give way to the fallback list.
+                    Clear();
                     //1GB*8c
                     foreach (MsdName mn in an)
                     {

@@ -117,9 +117,8 @@ namespace DorreRex
                             }
 
                             // Records before nStartIndex are counted but not passed to the
-                            // callback. The comparison uses m_nRecordNo + 1, so delivery starts
-                            // one record early.
-                            if (nStartIndex <= m_nRecordNo + 1)
+                            // callback.
+                            if (nStartIndex <= m_nRecordNo)
                             {
                                 RecordKeyItem rk = new RecordKeyItem(buf, nOffset, nKeyLength, nKeyNo, m_nRecordNo);
 
@@ -214,7 +213,7 @@ namespace DorreRex
                                 return;
                             }
 
-                            if (nStartIndex <= m_nRecordNo + 1)
+                            if (nStartIndex <= m_nRecordNo)
                             {
                                 RecordKeyItem rk = new RecordKeyItem(buf, nOffset, nKeyLength, -1, m_nRecordNo);
 

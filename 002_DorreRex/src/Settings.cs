@@ -241,8 +241,8 @@ namespace DorreRex
             {
                 Ebcdic.ThisSettings.FenvinixNames =
                     "FenvinixName.00000\t登録名\t\\\\servernameorip\\e\tuserid\tpassword\tPAMSD000\r\n" +
-                    "FenvinixName.00001\t登録名\t\\\\servernameorip\\f\tuserid\tpassword\t\tPAMSD001\r\n" +
-                    "FenvinixName.00002\t登録名\t\\\\servernameorip\\g\tuserid\tpassword\t\tPAMSD002\r\n";
+                    "FenvinixName.00001\t登録名\t\\\\servernameorip\\f\tuserid\tpassword\tPAMSD001\r\n" +
+                    "FenvinixName.00002\t登録名\t\\\\servernameorip\\g\tuserid\tpassword\tPAMSD002\r\n";
             }
 
             string[] lines = Ebcdic.ThisSettings.FenvinixNames.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);

@@ -66,7 +66,7 @@ namespace DorreRex
         /// @brief キーエントリーが指すﾚｺｰﾄﾞから項目を読み込む
         /// @param ke 読み込むﾚｺｰﾄﾞのキーエントリー
         /// 
-       public SourceUnitItem(SourceUnit su, KeyEntry ke)
+       public SourceUnitItem(SourceUnit su, KeyEntry ke) : this()
         {
             // The key entry is cloned so the item keeps its own copy of the key.
             Key = ke.Clone();

@@ -77,9 +77,8 @@ namespace DorreRex
             Type = Ebcdic.EncEbcdicE.GetString(bufUD, 30, 1)[0];
             Width1 = Convert.ToInt32(Ebcdic.EncEbcdicE.GetString(bufUD, 31, 2));
             string strWidth2 = Ebcdic.EncEbcdicE.GetString(bufUD, 33, 2).Trim();
-            // Two characters are required, so a blank or one-digit decimal width counts as zero
-            // decimals.
-            Width2 = (strWidth2.Length == 2) ? Convert.ToInt32(strWidth2) : 0;
+            // A blank decimal width counts as zero decimals; one digit padded with a space is read.
+            Width2 = (strWidth2.Length > 0) ? Convert.ToInt32(strWidth2) : 0;
             ColumnJName = Ebcdic.EncEbcdicJ.GetString(bufUD, 47, 18);
             Matching = "";
 
