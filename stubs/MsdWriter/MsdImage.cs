@@ -1,5 +1,5 @@
 // Stand-in for the A-VX system that makes disks: builds MSD images in the layout written at the
-// top of 002_DorreRex/src/Volume.cs (volume label, file directory, extents, E1S5R2 addresses,
+// top of DorreRex/src/Volume.cs (volume label, file directory, extents, E1S5R2 addresses,
 // index and library blocks, SYS@FSDF).
 using System;
 using System.Collections.Generic;
