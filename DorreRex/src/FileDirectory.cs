@@ -150,7 +150,7 @@ namespace DorreRex
                     e = new E1S5R2(buf, 9 + nKeyLength);
                     continue;
                 }
-                for (int nOffset = 9; nOffset + nKeyLength + 4 <= buf.Length && buf[nOffset] != 0xFF; nOffset += nKeyLength + 4)
+                for (int nOffset = 9; nOffset + nKeyLength + E1S5R2.Length <= buf.Length && buf[nOffset] != 0xFF; nOffset += nKeyLength + E1S5R2.Length)
                 {
                     kes.Add(new KeyEntry(buf, nOffset, nKeyLength));
                 }

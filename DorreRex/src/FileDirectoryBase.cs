@@ -92,7 +92,7 @@ namespace DorreRex
         public FileDirectoryBase(Volume vol, byte[] buf) {
             // The directory entry has a fixed length of 256 bytes. A shorter buf makes Array.Copy
             // throw. Bytes past 256 are ignored, and later changes to buf do not affect this copy.
-            m_buf = new byte[256];      // 固定長
+            m_buf = new byte[Volume.DirectoryEntryLength];      // 固定長
             Array.Copy(buf, m_buf, m_buf.Length);
             m_id = null;
             Vol = vol;

@@ -28,7 +28,7 @@ namespace DorreRex
             // it.
             Key = new byte[nKeyLength];
             Array.Copy(buf, nKeyOffset, Key, 0, nKeyLength);
-            Pointer = new E1S5R2(Ebcdic.GetLong(buf, nKeyOffset + nKeyLength, 4));
+            Pointer = new E1S5R2(buf, nKeyOffset + nKeyLength);
         }
         /// <summary>
         /// 隠しコンストラクタ

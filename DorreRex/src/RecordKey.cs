@@ -25,7 +25,7 @@ namespace DorreRex
             }
             else
             {
-                Ptr = new E1S5R2(Ebcdic.GetLong(buf, nOffset + nLength, 4));
+                Ptr = new E1S5R2(buf, nOffset + nLength);
                 Key = new byte[nLength];
                 Array.Copy(buf, nOffset, Key, 0, nLength);
             }
@@ -77,10 +77,10 @@ namespace DorreRex
 
                 if (file.Vol.Read(buf))
                 {
-                    int i = buf[0];
+                    int nBlockType = buf[0];
                     // 0x00 marks an interior block whose entries point to child blocks, while 0x80
                     // marks a leaf whose entries point to records.
-                    if (i == 0x00)
+                    if (nBlockType == 0x00)
                     {
                         int nKeyLength = (int)file.IndexKeyLength;
 
@@ -101,10 +101,10 @@ namespace DorreRex
                             }
 
                             // Each entry is the key followed by its 4-byte pointer.
-                            nOffset += nKeyLength + 4;
+                            nOffset += nKeyLength + E1S5R2.Length;
                         }
                     }
-                    else if (i == 0x80)
+                    else if (nBlockType == 0x80)
                     {
                         int nKeyLength = (int)file.IndexKeyLength;
 
@@ -131,7 +131,7 @@ namespace DorreRex
 
                             m_nRecordNo++;
 
-                            nOffset += nKeyLength + 4;
+                            nOffset += nKeyLength + E1S5R2.Length;
                         }
                     }
                 }
@@ -178,8 +178,8 @@ namespace DorreRex
 
                 if (fdKey.Vol.Read(buf))
                 {
-                    int i = buf[0];
-                    if (i == 0x00)
+                    int nBlockType = buf[0];
+                    if (nBlockType == 0x00)
                     {
                         int nKeyLength = (int)fdKey.IndexKeyLength;
 
@@ -198,10 +198,10 @@ namespace DorreRex
                                 LoadRecord(vol, rd, fdKey, rk.Ptr, nStartIndex, ev);
                             }
 
-                            nOffset += nKeyLength + 4;
+                            nOffset += nKeyLength + E1S5R2.Length;
                         }
                     }
-                    else if (i == 0x80)
+                    else if (nBlockType == 0x80)
                     {
                         int nKeyLength = (int)fdKey.IndexKeyLength;
 
@@ -226,7 +226,7 @@ namespace DorreRex
 
                             m_nRecordNo++;
 
-                            nOffset += nKeyLength + 4;
+                            nOffset += nKeyLength + E1S5R2.Length;
                         }
                     }
                 }

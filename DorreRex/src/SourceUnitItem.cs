@@ -84,7 +84,7 @@ namespace DorreRex
                 // Offsets are fixed positions in the SU record; the name is six EBCDIC bytes at
                 // offset 8.
                 Name = Ebcdic.EncEbcdicE.GetString(buf, 8, 6); // 名称名
-                Address = new E1S5R2(Ebcdic.GetLong(buf, 4, 4)); // ｱﾄﾞﾚｽ
+                Address = new E1S5R2(buf, 4); // ｱﾄﾞﾚｽ
                 Title = Ebcdic.EncEbcdicJ.GetString(buf, 89, 30).TrimEnd(); // 表題
                 Type = Ebcdic.EncEbcdicE.GetString(buf, 22, 4); // ﾀｲﾌﾟ
                 Revision = Ebcdic.EncEbcdicE.GetString(buf, 17, 4); // ﾘﾋﾞｼﾞｮﾝ
