@@ -36,16 +36,15 @@ namespace DorreRex
 
                     string strFldr = Settings.GetBackupRestoreLogFormat("", "");
                     System.IO.Directory.CreateDirectory(strFldr);
-                    string strFileLogOld = strFldr + "\\day" + dt1.ToString("dd") + ".log";
-                    string strFileLogNew = strFldr + "\\day" + dt1.AddDays(1).ToString("dd") + ".log";
+                    string strFileLogToday = strFldr + "\\day" + dt1.ToString("dd") + ".log";
+                    string strFileLogTomorrow = strFldr + "\\day" + dt1.AddDays(1).ToString("dd") + ".log";
                     // Deleting tomorrow's file means the day after starts a fresh log instead of
                     // appending to last month's file with the same day number.
-                    System.IO.File.Delete(strFileLogNew);
+                    System.IO.File.Delete(strFileLogTomorrow);
 
-                    string strLog = "";
                     // Example: a message 1.5 seconds after the previous one shows as "(
                     // 1.500s)", the interval padded to 12 characters.
-                    strLog = String.Format("{0:yyyy/MM/dd HH:mm:ss.fff}\t({1,12:#,##0.000}s)\t{2}",
+                    string strLog = String.Format("{0:yyyy/MM/dd HH:mm:ss.fff}\t({1,12:#,##0.000}s)\t{2}",
                         dt1, (dt1 - m_dt).TotalSeconds, msg);
                     if (ex != null)
                     {
@@ -55,7 +54,7 @@ namespace DorreRex
                     StreamWriter sw = null;
                     try
                     {
-                        sw = new StreamWriter(strFileLogOld, true, Ebcdic.EncShiftJis);
+                        sw = new StreamWriter(strFileLogToday, true, Ebcdic.EncShiftJis);
                         sw.WriteLine(strLog);
                     }
                     catch

@@ -30,7 +30,6 @@ namespace DorreRex
                     // position and read it.
                     Su.Vol = vol;
                     List<KeyEntry> kes = Su.GetKeyEntries();
-                    long nRecordLength = Su.RecordLength;
                     foreach (KeyEntry ke in kes)
                     {
                         //ﾚｺｰﾄﾞ取得

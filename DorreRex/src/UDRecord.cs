@@ -193,15 +193,15 @@ namespace DorreRex
                 }
                 else if (Width2 > 0)
                 {
-                    objRet = (double)Convert.ToDouble(strRet);
+                    objRet = Convert.ToDouble(strRet);
                 }
                 else if (Width1 <= 9)
                 {
-                    objRet = (int)Convert.ToInt32(strRet);
+                    objRet = Convert.ToInt32(strRet);
                 }
                 else
                 {
-                    objRet = (long)Convert.ToInt64(strRet);
+                    objRet = Convert.ToInt64(strRet);
                 }
                 break;
             case 'P':
