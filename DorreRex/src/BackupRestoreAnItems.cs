@@ -12,7 +12,7 @@ namespace DorreRex
 
         public String Name { get; set; }
         //アクセス可能
-        public Boolean IsPing { get; set; }
+        public Boolean IsReachable { get; set; }
 
         //"JR02"類
         public FenvinixName An { get; set; }

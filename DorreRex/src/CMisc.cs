@@ -363,11 +363,11 @@ namespace DorreRex
       {
         while (true)
         {
-          string strCHanged = strText.Replace("\r\n\r\n", "\r\n");
-          if (strText == strCHanged)
+          string strChanged = strText.Replace("\r\n\r\n", "\r\n");
+          if (strText == strChanged)
             break;
 
-          strText = strCHanged;
+          strText = strChanged;
         }
       }
 

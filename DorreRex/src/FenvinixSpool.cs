@@ -146,7 +146,7 @@ namespace DorreRex
                     if (sl.iType1 == 255) continue;
 
                     //桁位置（1始まり）
-                    int kfRow = 1;
+                    int nColumn = 1;
 
                     for (int i = 0; i < sl.iSize; i++)
                     {
@@ -238,14 +238,14 @@ namespace DorreRex
                                     i += 2;
 
                                     //桁位置調整状態を作る
-                                    k = (k * 32) + (k1 - 64 + 1) - kfRow;
+                                    k = (k * 32) + (k1 - 64 + 1) - nColumn;
                                     if (k > 0)
                                     {
                                         for (int j1 = 0; j1 < k; j1++)
                                         {
                                             sb.Add((byte)' ');
                                         }
-                                        kfRow += k;
+                                        nColumn += k;
                                     }
                                 }
                             }
@@ -272,18 +272,18 @@ namespace DorreRex
                                     if (ksjis >= 0x853f && ksjis <= 0x85dd)
                                     {
                                         ksjis = ksjis - 0x853f + ' ';
-                                        kfRow += 1;
+                                        nColumn += 1;
                                         sb.Add((byte)(ksjis & 0xff));
                                     }
                                     else if (ksjis == 0x8640)
                                     {
                                         ksjis = ' ';
-                                        kfRow += 1;
+                                        nColumn += 1;
                                         sb.Add((byte)(ksjis & 0xff));
                                     }
                                     else
                                     {
-                                        kfRow += 2;
+                                        nColumn += 2;
                                         // Ruled-line characters are swapped for the
                                         // user-configured Shift-JIS codes, indexed from 0x86A2.
                                         if (0x86a2 <= ksjis && ksjis <= 0x86ed)
@@ -298,7 +298,7 @@ namespace DorreRex
                                 }
                                 else
                                 {
-                                    kfRow += 1;
+                                    nColumn += 1;
                                     sb.Add(sl.Line[i]);
                                 }
                             }
@@ -307,7 +307,7 @@ namespace DorreRex
                                 (Ebcdic.ThisSettings.IsSplNullToSpace || sl.Line[i] != 0)
                                 && Ebcdic.TblEBCtoJIS[sl.Line[i]] != 13) //行末無視
                             {
-                                kfRow += 1;
+                                nColumn += 1;
 
                                 byte kWord2 = Ebcdic.TblEBCtoJIS[sl.Line[i]];
                                 //半角カナ
@@ -329,7 +329,7 @@ namespace DorreRex
                     }
 
                     //改行
-                    if (kfRow > 0)
+                    if (nColumn > 0)
                     {
                         sb.Add(13);
                         sb.Add(10);

@@ -65,47 +65,47 @@ namespace DorreRex {
         public FileBlockItems GetDataBlocks(int size) {
             // Flag-0 entries are taken as occupied ranges. The gaps before them become data blocks
             // with flag 0, and the occupied ranges are re-added with flag 0xFF.
-            var ld = new FileBlockItems();
-            var ia = 0;
-            foreach (var i in Values) {
-                if (i.Flag == 0) {
-                    var li = new FileBlockItem();
+            var dataBlocks = new FileBlockItems();
+            var nextAddress = 0;
+            foreach (var fi in Values) {
+                if (fi.Flag == 0) {
+                    var gap = new FileBlockItem();
                     // Zero-length gaps are skipped, so two adjacent ranges add no empty entry.
-                    li.Size = i.Address - ia;
-                    if (li.Size != 0) {
-                        li.Address = ia;
-                        li.Flag = 0;
-                        ld.Add(li.Address, li);
+                    gap.Size = fi.Address - nextAddress;
+                    if (gap.Size != 0) {
+                        gap.Address = nextAddress;
+                        gap.Flag = 0;
+                        dataBlocks.Add(gap.Address, gap);
                     }
                     // 次のエントリー
-                    ia = i.Address + i.Size;
+                    nextAddress = fi.Address + fi.Size;
                 }
             }
             {
                 // 最終ブロック
-                var li = new FileBlockItem();
+                var gap = new FileBlockItem();
                 // This is the tail from the end of the last flag-0 range up to size. For example,
                 // size 100 with one range at 10 of length 5 gives data blocks 0/10 and 15/85, plus
                 // a 0xFF entry at 10 of length 5.
-                li.Size = size - ia;
-                if (li.Size != 0) {
-                    li.Address = ia;
-                    li.Flag = 0;
-                    ld.Add(li.Address, li);
+                gap.Size = size - nextAddress;
+                if (gap.Size != 0) {
+                    gap.Address = nextAddress;
+                    gap.Flag = 0;
+                    dataBlocks.Add(gap.Address, gap);
                 }
                 // 空の記述子を追加する
-                foreach (var i in Values) {
+                foreach (var fi in Values) {
                     // Ranges are added after the gaps. A gap always starts below the next range or
                     // at the end of a previous one, so no address key repeats.
-                    if (i.Flag == 0) {
-                        var li1 = new FileBlockItem();
-                        li1.Size = i.Size;
-                        li1.Address = i.Address;
-                        li1.Flag = 0xFF;
-                        ld.Add(li1.Address, li1);
+                    if (fi.Flag == 0) {
+                        var used = new FileBlockItem();
+                        used.Size = fi.Size;
+                        used.Address = fi.Address;
+                        used.Flag = 0xFF;
+                        dataBlocks.Add(used.Address, used);
                     }
                 }
-                return ld;
+                return dataBlocks;
             }
         }
 
@@ -114,27 +114,27 @@ namespace DorreRex {
         /// </summary>
         public int SectorCount {
             get {
-                var w = 0;
-                foreach (var i in Values) {
-                    w += i.Size;
+                var total = 0;
+                foreach (var fi in Values) {
+                    total += fi.Size;
                 }
-                return w;
+                return total;
             }
         }
 
         // フラグが指定したデータを出力する
         public string ToString(int flag = -1) {
             var sbuf = new StringBuilder();
-            long w = 0;
+            long total = 0;
             // Every entry is listed, but only entries whose flag matches are totalled. -1 totals
             // all entries.
-            foreach (var i in Values) {
-                sbuf.Append(i.ToString());
-                if (flag == -1 || i.Flag == flag) {
-                    w += i.Size;
+            foreach (var fi in Values) {
+                sbuf.Append(fi.ToString());
+                if (flag == -1 || fi.Flag == flag) {
+                    total += fi.Size;
                 }
             }
-            sbuf.AppendFormat("Total:{0:#,##0}\r\n", w);
+            sbuf.AppendFormat("Total:{0:#,##0}\r\n", total);
             return sbuf.ToString();
         }
 

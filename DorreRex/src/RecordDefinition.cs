@@ -114,7 +114,7 @@ namespace DorreRex
         /// A row passes only if no compared cell is null and every column with a non-empty Matching
         /// pattern matches; columns past the shorter of row and Columns are ignored.
         /// </summary>
-        public bool IsMatchingRecord(System.Object[] row, string strStrQuart)
+        public bool IsMatchingRecord(System.Object[] row, string strQuote)
         {
             bool bMatching = true;
 
@@ -130,14 +130,14 @@ namespace DorreRex
                 if (ud.Matching.Length > 0)
                 {
                     string t = row[i].ToString();
-                    int nEncasementChars = strStrQuart.Length;
+                    int nEncasementChars = strQuote.Length;
                     if (nEncasementChars > 0)
                     {
                         // The enclosing string is stripped only if something remains between the
                         // two copies. For example, with quote '"', "ab" becomes ab, but "" is left
                         // as is.
                         int nMid = t.Length - nEncasementChars - nEncasementChars;
-                        if (nMid > 0 && t.StartsWith(strStrQuart) && t.EndsWith(strStrQuart))
+                        if (nMid > 0 && t.StartsWith(strQuote) && t.EndsWith(strQuote))
                         {
                             t = t.Substring(nEncasementChars, nMid);
                         }

@@ -97,7 +97,7 @@ namespace DorreRex
 
         public string VolumeName { get { return Ebcdic.EncEbcdicE.GetString(Label, 4, 12).Trim(); } }
         public int CylinderCount { get { return (int)Ebcdic.GetLong(Label, 16, 2); } }
-        public int TruckCount { get { return (int)Ebcdic.GetLong(Label, 18, 2); } }
+        public int TrackCount { get { return (int)Ebcdic.GetLong(Label, 18, 2); } }
         public int SectorCount { get { return (int)Ebcdic.GetLong(Label, 20, 2); } }
         public int SectorLength { get { return (int)Ebcdic.GetLong(Label, 22, 2); } }
 
@@ -213,7 +213,7 @@ namespace DorreRex
             CMisc.PropertyTableAdd(t, "登録名", strCategory, "MSDイメージの登録名", DefineName);
             CMisc.PropertyTableAdd(t, "イメージファイル", strCategory, "MSDイメージのファイル", Fs.Name);
             CMisc.PropertyTableAdd(t, "シリンダ数", strCategory, "ボリュームのシリンダ数", CylinderCount);
-            CMisc.PropertyTableAdd(t, "トラック数", strCategory, "1シリンダのトラック数", TruckCount);
+            CMisc.PropertyTableAdd(t, "トラック数", strCategory, "1シリンダのトラック数", TrackCount);
             CMisc.PropertyTableAdd(t, "セクタ数", strCategory, "1トラックのセクタ数", SectorCount);
             CMisc.PropertyTableAdd(t, "セクタ長", strCategory, "1セクタのバイト数", SectorLength);
             CMisc.PropertyTableAdd(t, "イメージサイズ", strCategory, "MSDイメージのバイト数", Length);

@@ -502,7 +502,7 @@ namespace FenvinixVol2K
 				m_vol = vol;
 				// Width of one cylinder row in 256-byte units. For example, 2 tracks × 16 sectors
 				// × 512 bytes / 256 gives 64 units per row.
-				CylinderSector256Count = (m_vol.TruckCount * m_vol.SectorCount * m_vol.SectorLength) / 256;
+				CylinderSector256Count = (m_vol.TrackCount * m_vol.SectorCount * m_vol.SectorLength) / 256;
 			
 				m_V.Clear();
 				m_H.Clear();
@@ -614,10 +614,10 @@ namespace FenvinixVol2K
 			get
 			{
 				// At least one unit, as a track may hold fewer units than the zoom's subdivisions.
-				return Math.Max(1, this.HTruckStep / m_H.HorizontalScaleDistance);
+				return Math.Max(1, this.HTrackStep / m_H.HorizontalScaleDistance);
 			}
 		}
-		private int HTruckStep
+		private int HTrackStep
 		{
 			get
 			{
@@ -801,7 +801,7 @@ namespace FenvinixVol2K
 					{
 						Graphics g = e.Graphics;
 
-						for(int x = 0;x < CylinderSector256Count;x += HTruckStep)
+						for(int x = 0;x < CylinderSector256Count;x += HTrackStep)
 						{
 							if (0 < x) g.DrawLine(pn, (int)(m_H.Scale * x), 0, (int)(m_H.Scale * x), picHScale.Height);
 

@@ -81,9 +81,9 @@ namespace FenvinixVol2K
                 lvAnItems.Items.Clear();
                 foreach (BackupRestoreAnItem brai in m_brais)
                 {
-                    brai.IsPing = brai.An.IsExists;
+                    brai.IsReachable = brai.An.IsExists;
 
-                    ListViewItem lvi = new ListViewItem(new string[] { brai.Name, brai.IsPing ? "○" : "×" });
+                    ListViewItem lvi = new ListViewItem(new string[] { brai.Name, brai.IsReachable ? "○" : "×" });
                     lvi.Checked = brai.IsSave;
                     lvi.Tag = brai;
                     lvAnItems.Items.Add(lvi);
