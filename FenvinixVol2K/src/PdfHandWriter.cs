@@ -264,7 +264,7 @@ namespace FenvinixVol2K
 
             // 1 Resource object
             PdfObject poResource = new PdfObject("{0} 0 obj << /ProcSet [ /PDF /Text ] /Font {{0}} 0 R >>\nendobj\n");
-            PdfObject poParentResource = new PdfObject("{0} 0 obj\n<< {{0}}>>\nendobj\n");
+            PdfObject poFontResource = new PdfObject("{0} 0 obj\n<< {{0}}>>\nendobj\n");
 
             // 1 Font object
             PdfObject poFont = new PdfObject(FontName.IndexOf("ゴシック") >= 0
@@ -335,18 +335,15 @@ namespace FenvinixVol2K
                     case EStreamDecode.Ascii85Decode:
                         // Compress first, then apply the ASCII layer. This matches the filter
                         // order declared in the dictionary.
-                        byte[] fd1 = FlateDecode(sb.ToString());
-                        String strEncd = ASCII85Decode(fd1);
-                        poText[ptPageCount].SetParams(strEncd.Length, strEncd);
+                        String strAscii85 = ASCII85Encode(FlateEncode(sb.ToString()));
+                        poText[ptPageCount].SetParams(strAscii85.Length, strAscii85);
                         break;
                     case EStreamDecode.AsciiHexDecode:
-                        byte[] fd2 = FlateDecode(sb.ToString());
-                        String strEncd1 = ASCIIHexDecode(fd2);
-                        poText[ptPageCount].SetParams(strEncd1.Length, strEncd1);
+                        String strAsciiHex = ASCIIHexEncode(FlateEncode(sb.ToString()));
+                        poText[ptPageCount].SetParams(strAsciiHex.Length, strAsciiHex);
                         break;
                     case EStreamDecode.FlateDecode:
-                        byte[] fd3 = FlateDecode(sb.ToString());
-                        poText[ptPageCount].SetParams(fd3);
+                        poText[ptPageCount].SetParams(FlateEncode(sb.ToString()));
                         break;
                     case EStreamDecode.Hex:
                     default:
@@ -363,10 +360,10 @@ namespace FenvinixVol2K
                 // referenced before the objects are written.
                 poPage[ptPageCount].SetParams(poPages.No, poResource.No, poText[ptPageCount].No);
             }
-            poResource.SetParams(poParentResource.No);
+            poResource.SetParams(poFontResource.No);
             sb.Length = 0;
             sb.AppendFormat("/F1 {0} 0 R\n", poFont.No);
-            poParentResource.SetParams(sb.ToString());
+            poFontResource.SetParams(sb.ToString());
 
             // Pagesにパラメータを入れる
             sb.Length = 0;
@@ -392,7 +389,7 @@ namespace FenvinixVol2K
                 apo.Add(poPage[ptPageCount]);
             }
             apo.Add(poResource);
-            apo.Add(poParentResource);
+            apo.Add(poFontResource);
             apo.Add(poFont);
             apo.Add(poPages);
             apo.Add(poCatalog);
@@ -434,7 +431,7 @@ namespace FenvinixVol2K
         /// </summary>
         /// <param name="buf"></param>
         /// <returns></returns>
-        private String ASCIIHexDecode(byte[] buf)
+        private String ASCIIHexEncode(byte[] buf)
         {
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < buf.Length; i++)
@@ -452,7 +449,7 @@ namespace FenvinixVol2K
         /// </summary>
         /// <param name="buf"></param>
         /// <returns></returns>
-        private String ASCII85Decode(byte[] buf)
+        private String ASCII85Encode(byte[] buf)
         {
             StringBuilder sb = new StringBuilder();
             byte[] buf85 = new byte[5];
@@ -527,7 +524,7 @@ namespace FenvinixVol2K
         /// </summary>
         /// <param name="strText"></param>
         /// <returns></returns>
-        public byte[] FlateDecode(String strText)
+        public byte[] FlateEncode(String strText)
         {
             byte[] btText = StringToBinary(strText);
             MemoryStream msText = new MemoryStream();
@@ -549,7 +546,7 @@ namespace FenvinixVol2K
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        public String FlateEncode(byte[] data)
+        public String FlateDecode(byte[] data)
         {
             MemoryStream msIn = new MemoryStream(data);
             MemoryStream msOut = new MemoryStream();
