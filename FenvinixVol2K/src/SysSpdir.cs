@@ -251,8 +251,6 @@ namespace FenvinixVol2K
 		/// </summary>
 		public string SpoolText( string strSpoolName )
 		{
-			string strResult;
-
 			foreach( Volume vol in m_vols.Values )
 			{
 				if( m_ss.ContainsKey( vol.VolumeName.ToLower() ) )
@@ -263,8 +261,7 @@ namespace FenvinixVol2K
 						FileDirectory fd = fdb as FileDirectory;
 						if( fd != null && fd.ID.FileName.ToLower() == strSpoolName.ToLower() )
 						{
-							strResult = CMisc.RemoveContinuousCrLf( FenvinixSpool.ConvertSpool( fd.GetBytes() ) );
-							return strResult;
+							return CMisc.RemoveContinuousCrLf( FenvinixSpool.ConvertSpool( fd.GetBytes() ) );
 						}
 					}
 				}

@@ -90,8 +90,8 @@ namespace FenvinixVol2K {
             // Fits widths to content first, then overrides the number column and keeps the
             // trailing column hidden.
             CMisc.ColumnWidthJustFit(lvFields);
-            lvFields.Columns[0].Width = 48;
-            lvFields.Columns[8].Width = 0;
+            lvFields.Columns[(int)EColumnsIndex.Bango].Width = 48;
+            lvFields.Columns[(int)EColumnsIndex.Dummy].Width = 0;
             // Brings the select-all box in line with the rows' check images once the list is
             // built.
             FieldsItemCheckedChanged();
@@ -149,9 +149,9 @@ namespace FenvinixVol2K {
                 }
                 CMisc.ColumnWidthJustFit(lvFields);
                 // Guards against being set before Load has added the columns.
-                if (lvFields.Columns.Count > 8) {
-                    lvFields.Columns[0].Width = 64;
-                    lvFields.Columns[8].Width = 0;
+                if (lvFields.Columns.Count > (int)EColumnsIndex.Dummy) {
+                    lvFields.Columns[(int)EColumnsIndex.Bango].Width = 64;
+                    lvFields.Columns[(int)EColumnsIndex.Dummy].Width = 0;
                 }
             }
 
@@ -288,11 +288,11 @@ namespace FenvinixVol2K {
                 // item for it too.
                 if (lvFields.SelectedItems[0].Index > 0) {
                     using (frmMatchingString frm = new frmMatchingString()) {
-                        frm.MatchingString = lvFields.SelectedItems[0].SubItems[7].Text;
+                        frm.MatchingString = lvFields.SelectedItems[0].SubItems[(int)EColumnsIndex.Matching].Text;
                         if (frm.ShowDialog(this) == DialogResult.OK) {
-                            lvFields.SelectedItems[0].SubItems[7].Text = frm.MatchingString;
+                            lvFields.SelectedItems[0].SubItems[(int)EColumnsIndex.Matching].Text = frm.MatchingString;
                             // Width -2 resizes the pattern column to fit the new text.
-                            lvFields.Columns[7].Width = -2;
+                            lvFields.Columns[(int)EColumnsIndex.Matching].Width = -2;
                         }
                     }
                 }
@@ -300,10 +300,9 @@ namespace FenvinixVol2K {
         }
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e) {
             if (lvFields.SelectedItems.Count == 1) {
-                // Items[0] is msiPatternString; this relies on its position in the menu.
-                contextMenuStrip1.Items[0].Enabled = lvFields.SelectedItems[0].Index > 0;
+                msiPatternString.Enabled = lvFields.SelectedItems[0].Index > 0;
             } else {
-                contextMenuStrip1.Items[0].Enabled = false;
+                msiPatternString.Enabled = false;
             }
         }
 
