@@ -141,7 +141,7 @@ namespace FenvinixVol2K
 		}
 
 		/// <summary>
-		/// _modeがIntegerの際は、xOffset、yOffsetをInt32.TryParse()によりInt値に変換する。
+		/// _modeがIntegerの際は、xInt、yOffsetをInt32.TryParse()によりInt値に変換する。
 		///				 String時は、String.Compareによる文字列一致での解析を行い、
 		/// 			Double時は、値の引算、DateTime時は、DateTime.Compareによる比較を行う
 		///				結果をintで返す。
@@ -152,7 +152,7 @@ namespace FenvinixVol2K
 		public int Compare( object x, object y ) 
 		{
 			int compareResult = 0;
-			int xOffset, yOffset;
+			int xInt, yInt;
 			double xDouble, yDouble;
 			DateTime xDt, yDt;
 			ListViewItem lv1 = ( ListViewItem )x;
@@ -180,14 +180,14 @@ namespace FenvinixVol2K
 					// Commas and percent signs are stripped, so "1,234" and "12%" parse as 1234
 					// and 12. If either text fails to parse, both are compared as strings.
 					if( Int32.TryParse( text1.Replace( ",", "" ).Replace( "%", "" ),
-															out xOffset ) 
+															out xInt ) 
 					&&	Int32.TryParse( text2.Replace( ",", "" ).Replace( "%", "" ),
-															out yOffset ) )	// ListViewItem のInt比較時
+															out yInt ) )	// ListViewItem のInt比較時
 					{
-						xOffset = xOffset - yOffset;
-						if( xOffset > 0 )
+						xInt = xInt - yInt;
+						if( xInt > 0 )
 							compareResult = 1;
-						else if( xOffset < 0 )
+						else if( xInt < 0 )
 							compareResult = -1;
 						else
 							compareResult = 0;

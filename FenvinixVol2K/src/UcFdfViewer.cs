@@ -272,24 +272,24 @@ namespace FenvinixVol2K {
         private void lvFdfView_DoubleClick(object sender, EventArgs e) {
             // Finds the main MDI form two levels up: the form hosting this control, then that
             // form's parent. Without it nothing opens.
-            Form f1 = this.Parent.FindForm();
-            frmMain f2 = null;
-            if (f1 != null && f1.Parent != null)
-                f2 = f1.Parent.FindForm() as frmMain;
+            Form hostForm = this.Parent.FindForm();
+            frmMain mainForm = null;
+            if (hostForm != null && hostForm.Parent != null)
+                mainForm = hostForm.Parent.FindForm() as frmMain;
 
-            if (f2 != null) {
+            if (mainForm != null) {
                 DorreRex.FileDirectoryBase fdb = this.SelectedFileDirectoryBaseItem;
                 if (fdb != null && !fdb.IsDeleted) {
                     DorreRex.FileDirectoryP dirP = fdb as DorreRex.FileDirectoryP;
                     if (dirP != null) {
-                        frmDumpViewer ffv = new frmDumpViewer(dirP) { MdiParent = f2 };
-                        ffv.Show();
+                        frmDumpViewer dumpViewer = new frmDumpViewer(dirP) { MdiParent = mainForm };
+                        dumpViewer.Show();
                         return;
                     }
                     DorreRex.FileDirectoryI dirI = fdb as DorreRex.FileDirectoryI;
                     if (dirI != null && dirI.FileType != DorreRex.FileDirectoryBase.EFileType.PLAN) {
-                        frmDumpViewer ffv = new frmDumpViewer(dirI) { MdiParent = f2 };
-                        ffv.Show();
+                        frmDumpViewer dumpViewer = new frmDumpViewer(dirI) { MdiParent = mainForm };
+                        dumpViewer.Show();
                         return;
                     }
 
@@ -310,12 +310,12 @@ namespace FenvinixVol2K {
                         else
                             nRptNoOfBytes = 16;
 
-                        frmDumpViewer ffv = new frmDumpViewer(dirR, nRptNoOfBytes) { MdiParent = f2 };
-                        ffv.Show();
+                        frmDumpViewer dumpViewer = new frmDumpViewer(dirR, nRptNoOfBytes) { MdiParent = mainForm };
+                        dumpViewer.Show();
                         return;
                     }
 
-                    f2.DispDumpViewer(fdb, false);
+                    mainForm.DispDumpViewer(fdb, false);
 
                     return;
                 }
@@ -326,7 +326,7 @@ namespace FenvinixVol2K {
         /// Records that the volume category has been collapsed once, so later selections keep
         /// whatever state the user chose.
         /// </summary>
-        private bool m_bx; //ボリューム項目を開いたかどうか
+        private bool m_bVolumeCategoryCollapsed; //ボリューム項目を閉じたかどうか
         private void lvFdfView_SelectedIndexChanged(object sender, EventArgs e) {
             DispFdfDetails();
         }
@@ -352,11 +352,11 @@ namespace FenvinixVol2K {
                     if (gi != null) { //カテゴリツリーの頭を出す
                         while (gi.Parent != null) gi = gi.Parent;
                         foreach (GridItem gc in gi.GridItems) {
-                            if (gc.Label.StartsWith("ボリューム項目") && !m_bx) {
+                            if (gc.Label.StartsWith("ボリューム項目") && !m_bVolumeCategoryCollapsed) {
                                 gc.Expanded = false; //閉じてコロス
                             }
                         }
-                        m_bx = true;
+                        m_bVolumeCategoryCollapsed = true;
                     }
                 }
                 bProcessed = true;

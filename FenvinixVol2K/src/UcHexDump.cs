@@ -18,7 +18,7 @@ namespace FenvinixVol2K {
 		private int					m_nRowByteCount	= 64;
 
 		public System.EventHandler	OnUpdateView	= null;
-		private ObjectBuffer<ListViewItem>	m_obj;
+		private ObjectBuffer<ListViewItem>	m_rowCache;
 		private FileDirectoryI		m_fdi		= null;
 		private char				m_cDumpViewerCode = 'E';
 
@@ -27,7 +27,7 @@ namespace FenvinixVol2K {
 		//++
 		public UcHexDump() {
 			this.InitializeComponent();
-			this.m_obj = new ObjectBuffer<ListViewItem>(100);
+			this.m_rowCache = new ObjectBuffer<ListViewItem>(100);
 			this.OnUpdateView = null;
 			// At start-up m_cDumpViewerCode is already 'E', so this setter does not invalidate the
 			// control.
@@ -267,7 +267,7 @@ namespace FenvinixVol2K {
 			lvDump.VirtualMode = true;
 
 			// キャッシュクリア
-			m_obj.Clear();
+			m_rowCache.Clear();
 
 			if (m_fdi != null) {
 				// ---------------
@@ -471,11 +471,11 @@ namespace FenvinixVol2K {
 		}
 		// キー出力用リスト
 		private void lvDump_RetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e) {
-			// Built rows are cached by index in m_obj. Init clears this cache, so any change of
+			// Built rows are cached by index in m_rowCache. Init clears this cache, so any change of
 			// width, code or target must go through Init, or stale rows will stay on screen.
 			ListViewItem lvi = null;
-			if (m_obj != null) {
-				lvi = m_obj.GetValue(e.ItemIndex);
+			if (m_rowCache != null) {
+				lvi = m_rowCache.GetValue(e.ItemIndex);
 			}
 			if (lvi == null) {
 				// データ・セットのリトリーブ
@@ -595,7 +595,7 @@ namespace FenvinixVol2K {
 						lvi.SubItems.Add("");
 					}
 				}
-				m_obj.SetValue(lvi, e.ItemIndex);
+				m_rowCache.SetValue(lvi, e.ItemIndex);
 			}
 			e.Item = lvi;
 		}

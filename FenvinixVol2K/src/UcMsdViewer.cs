@@ -12,11 +12,11 @@ namespace FenvinixVol2K
 	{
 		private MsdFileView			m_fv;
 		private Volume				m_vol;
-		private MsdViewScale		m_H;
-		private MsdViewScale		m_V;
-		private long				CylinderSector256Count;		// truckcount*sectorcount*(Sector.Length/256)
+		private MsdViewScale		m_hScale;
+		private MsdViewScale		m_vScale;
+		private long				CylinderSector256Count;		// trackcount*sectorcount*(Sector.Length/256)
 
-		private static MsdViewScaleItem[]	m_S = {
+		private static MsdViewScaleItem[]	m_scaleItems = {
 			new MsdViewScaleItem( 0.088388348, 200, 1),
 			new MsdViewScaleItem( 0.125,       200, 1),
 			new MsdViewScaleItem( 0.176776695, 100, 2),
@@ -70,8 +70,8 @@ namespace FenvinixVol2K
 			// この呼び出しはデザイナで必要です。
 			InitializeComponent();
 
-			m_V = new MsdViewScale();
-			m_H = new MsdViewScale();
+			m_vScale = new MsdViewScale();
+			m_hScale = new MsdViewScale();
 
 			picMsdView.Location   = new Point(0, 0);
 			picHScale.Location  = new Point(0, 0);
@@ -433,8 +433,8 @@ namespace FenvinixVol2K
 				if (0 < picMsdView.Width ) nLeft = (-picMsdView.Left + nLeft) / picMsdView.Width;
 				if (0 < picMsdView.Height) nTop  = (-picMsdView.Top  + nTop ) / picMsdView.Height;
 
-				int nHWidth  = (int)(CylinderSector256Count * m_H.Scale);
-				int nHeight  = (int)(m_vol.CylinderCount    * m_V.Scale);
+				int nHWidth  = (int)(CylinderSector256Count * m_hScale.Scale);
+				int nHeight  = (int)(m_vol.CylinderCount    * m_vScale.Scale);
 				int nVValue = 0;
 				int nHValue = 0;
 		
@@ -504,19 +504,19 @@ namespace FenvinixVol2K
 				// × 512 bytes / 256 gives 64 units per row.
 				CylinderSector256Count = (m_vol.TrackCount * m_vol.SectorCount * m_vol.SectorLength) / 256;
 			
-				m_V.Clear();
-				m_H.Clear();
-				for (int i = 0; i < m_S.Length; i++)
+				m_vScale.Clear();
+				m_hScale.Clear();
+				for (int i = 0; i < m_scaleItems.Length; i++)
 				{
 					// Keeps only zoom steps whose picture fits in 0x7FFF pixels along that axis,
 					// so both sliders may end up with different numbers of steps.
-					if ((int)(m_S[i].Scale * m_vol.CylinderCount) <= 0x7FFF)
-						m_V.Add(m_S[i].Clone());
-					if ((int)(m_S[i].Scale * CylinderSector256Count) <= 0x7FFF)
-						m_H.Add(m_S[i].Clone());
+					if ((int)(m_scaleItems[i].Scale * m_vol.CylinderCount) <= 0x7FFF)
+						m_vScale.Add(m_scaleItems[i].Clone());
+					if ((int)(m_scaleItems[i].Scale * CylinderSector256Count) <= 0x7FFF)
+						m_hScale.Add(m_scaleItems[i].Clone());
 				}
-				m_V.SetScale(tbVScale, true);
-				m_H.SetScale(tbHScale, false);
+				m_vScale.SetScale(tbVScale, true);
+				m_hScale.SetScale(tbHScale, false);
 				UpdateView();
 
 				// Only I, L, P, R and S directory entries that are not deleted are mapped; other
@@ -527,9 +527,9 @@ namespace FenvinixVol2K
 					if (f.IsDeleted) continue;
 					if (f is FileDirectoryI || f is FileDirectoryL || f is FileDirectoryP || f is FileDirectoryR || f is FileDirectoryS)
 					{
-						FileDirectory g = f as FileDirectory;
-						if (g != null)
-							m_fv.AddItem(new MsdFileViewItem(g));
+						FileDirectory fd = f as FileDirectory;
+						if (fd != null)
+							m_fv.AddItem(new MsdFileViewItem(fd));
 					}
 				}
 			}
@@ -545,7 +545,7 @@ namespace FenvinixVol2K
 		{
 			// Inverse of GetPosition after undoing the zoom: at scale 2.0 pixels x=0 and x=1 map to
 			// unit 0, as FillViewItem draws it.
-			return ((long)(y / m_V.Scale) * CylinderSector256Count) + (long)(x / m_H.Scale);
+			return ((long)(y / m_vScale.Scale) * CylinderSector256Count) + (long)(x / m_hScale.Scale);
 		}
 
 		private void vScrollBar1_ValueChanged(object sender, System.EventArgs e)
@@ -583,27 +583,27 @@ namespace FenvinixVol2K
 						// Extent starts and ends in one cylinder: a single strip, widened by one
 						// pixel so adjacent extents leave no gap at fractional scales.
 						if (p1.Y == p2.Y)
-							g.FillRectangle(b, new Rectangle((int)(p1.X * m_H.Scale), (int)(p1.Y * m_V.Scale), (int)((p2.X+1 - p1.X) * m_H.Scale)+1, (int)(1 * m_V.Scale)+1));
+							g.FillRectangle(b, new Rectangle((int)(p1.X * m_hScale.Scale), (int)(p1.Y * m_vScale.Scale), (int)((p2.X+1 - p1.X) * m_hScale.Scale)+1, (int)(1 * m_vScale.Scale)+1));
 						else if (p1.Y+1 < p2.Y || (p1.Y+1 == p2.Y && p1.X <= p2.X))
 						{
 							Point[] pts = new Point[]
 								{
-									new Point((int)(p1.X				* m_H.Scale),				(int)(p1.Y			* m_V.Scale)),
-									new Point((int)(p1.X				* m_H.Scale) +(int)((CylinderSector256Count - p1.X) * m_H.Scale)+1, (int)(p1.Y			* m_V.Scale)),
-									new Point((int)(p1.X				* m_H.Scale) +(int)((CylinderSector256Count - p1.X) * m_H.Scale)+1, (int)((p1.Y+1)  * m_V.Scale) + (int)(((p2.Y-1) - p1.Y)  * m_V.Scale)+1),
-									new Point(0 + (int)((p2.X+1)		* m_H.Scale) +1,							(int)((p1.Y+1)  * m_V.Scale) + (int)(((p2.Y-1) - p1.Y)  * m_V.Scale)+1),
-									new Point(0 + (int)((p2.X+1)		* m_H.Scale) +1,							(int)(p2.Y	* m_V.Scale) + (int)(1 * m_V.Scale)+1),
-									new Point(0,																(int)(p2.Y	* m_V.Scale) + (int)(1 * m_V.Scale)+1),
-									new Point(0,																(int)((p1.Y+1)	* m_V.Scale)),
-									new Point((int)(p1.X				* m_H.Scale),				(int)(p1.Y			* m_V.Scale) + (int)(1 * m_V.Scale)+1),
-									new Point((int)(p1.X				* m_H.Scale),				(int)(p1.Y			* m_V.Scale))
+									new Point((int)(p1.X				* m_hScale.Scale),				(int)(p1.Y			* m_vScale.Scale)),
+									new Point((int)(p1.X				* m_hScale.Scale) +(int)((CylinderSector256Count - p1.X) * m_hScale.Scale)+1, (int)(p1.Y			* m_vScale.Scale)),
+									new Point((int)(p1.X				* m_hScale.Scale) +(int)((CylinderSector256Count - p1.X) * m_hScale.Scale)+1, (int)((p1.Y+1)  * m_vScale.Scale) + (int)(((p2.Y-1) - p1.Y)  * m_vScale.Scale)+1),
+									new Point(0 + (int)((p2.X+1)		* m_hScale.Scale) +1,							(int)((p1.Y+1)  * m_vScale.Scale) + (int)(((p2.Y-1) - p1.Y)  * m_vScale.Scale)+1),
+									new Point(0 + (int)((p2.X+1)		* m_hScale.Scale) +1,							(int)(p2.Y	* m_vScale.Scale) + (int)(1 * m_vScale.Scale)+1),
+									new Point(0,																(int)(p2.Y	* m_vScale.Scale) + (int)(1 * m_vScale.Scale)+1),
+									new Point(0,																(int)((p1.Y+1)	* m_vScale.Scale)),
+									new Point((int)(p1.X				* m_hScale.Scale),				(int)(p1.Y			* m_vScale.Scale) + (int)(1 * m_vScale.Scale)+1),
+									new Point((int)(p1.X				* m_hScale.Scale),				(int)(p1.Y			* m_vScale.Scale))
 								};
 							g.FillPolygon(b, pts);
 						}
 						else
 						{
-							g.FillRectangle(b, new Rectangle((int)(p1.X * m_H.Scale), (int)(p1.Y * m_V.Scale), (int)((CylinderSector256Count - p1.X) * m_H.Scale)+1, (int)(1 * m_V.Scale)+1));
-							g.FillRectangle(b, new Rectangle(0,                       (int)(p2.Y * m_V.Scale), (int)((p2.X+1                        ) * m_H.Scale)+1, (int)(1 * m_V.Scale)+1));
+							g.FillRectangle(b, new Rectangle((int)(p1.X * m_hScale.Scale), (int)(p1.Y * m_vScale.Scale), (int)((CylinderSector256Count - p1.X) * m_hScale.Scale)+1, (int)(1 * m_vScale.Scale)+1));
+							g.FillRectangle(b, new Rectangle(0,                       (int)(p2.Y * m_vScale.Scale), (int)((p2.X+1                        ) * m_hScale.Scale)+1, (int)(1 * m_vScale.Scale)+1));
 						}
 					}
 				}
@@ -614,21 +614,21 @@ namespace FenvinixVol2K
 			get
 			{
 				// At least one unit, as a track may hold fewer units than the zoom's subdivisions.
-				return Math.Max(1, this.HTrackStep / m_H.HorizontalScaleDistance);
+				return Math.Max(1, this.HTrackStep / m_hScale.HorizontalScaleDistance);
 			}
 		}
 		private int HTrackStep
 		{
 			get
 			{
-				return (int)(m_vol.SectorCount * m_vol.SectorLength / 256);
+				return m_vol.SectorCount * m_vol.SectorLength / 256;
 			}
 		}
 		private int VStep
 		{
 			get
 			{
-				return m_V.VerticalScaleDistance;
+				return m_vScale.VerticalScaleDistance;
 			}
 		}
 
@@ -651,9 +651,9 @@ namespace FenvinixVol2K
 						// track into HorizontalScaleDistance parts (or lines each unit of a shorter
 						// track).
 						for(int x = 0;x < CylinderSector256Count;x += HStep)
-							if (0 < x) g.DrawLine(pn, (int)(m_H.Scale * x), clipDisplaySize.Top, (int)(m_H.Scale * x), clipDisplaySize.Bottom);
+							if (0 < x) g.DrawLine(pn, (int)(m_hScale.Scale * x), clipDisplaySize.Top, (int)(m_hScale.Scale * x), clipDisplaySize.Bottom);
 						for(int y = 0;y < m_vol.CylinderCount;y += VStep)
-							if (0 < y) g.DrawLine(pn, clipDisplaySize.Left, (int)(m_V.Scale * (y-1)), clipDisplaySize.Right, (int)(m_V.Scale * (y-1)));
+							if (0 < y) g.DrawLine(pn, clipDisplaySize.Left, (int)(m_vScale.Scale * (y-1)), clipDisplaySize.Right, (int)(m_vScale.Scale * (y-1)));
 
 					}
 				}
@@ -672,24 +672,24 @@ namespace FenvinixVol2K
 				if (0 == tbVScale.Value && tbHScale.Value == tbHScale.Maximum)
 				{
 					tbVScale.Value = 1;
-					m_V.SetScaleIndex(tbVScale);
+					m_vScale.SetScaleIndex(tbVScale);
 				}
 				
-				m_H.SetScaleIndex(tbHScale);
+				m_hScale.SetScaleIndex(tbHScale);
 				this.UpdateView();
-				this.lblHScale.Text = this.GetScaleString(m_H.Scale);
+				this.lblHScale.Text = this.GetScaleString(m_hScale.Scale);
 			}
 			else
 			{
 				if (0 == tbVScale.Value && tbHScale.Value == tbHScale.Maximum)
 				{
 					tbHScale.Value = tbHScale.Maximum-1;
-					m_H.SetScaleIndex(tbHScale);
+					m_hScale.SetScaleIndex(tbHScale);
 				}
 
-				m_V.SetScaleIndex(tbVScale);
+				m_vScale.SetScaleIndex(tbVScale);
 				this.UpdateView();
-				this.lblVScale.Text = this.GetScaleString(m_V.Scale);
+				this.lblVScale.Text = this.GetScaleString(m_vScale.Scale);
 			}
 		}
 		/// <summary>
@@ -803,23 +803,23 @@ namespace FenvinixVol2K
 
 						for(int x = 0;x < CylinderSector256Count;x += HTrackStep)
 						{
-							if (0 < x) g.DrawLine(pn, (int)(m_H.Scale * x), 0, (int)(m_H.Scale * x), picHScale.Height);
+							if (0 < x) g.DrawLine(pn, (int)(m_hScale.Scale * x), 0, (int)(m_hScale.Scale * x), picHScale.Height);
 
 							// Label is the 1-based track number; x counts 256-byte units and each
 							// sector is treated as two units.
-							string s = ((int)(((x/(m_vol.SectorCount*2))+1))).ToString();
+							string s = (x/(m_vol.SectorCount*2)+1).ToString();
 							SizeF z = g.MeasureString(s, f);
-							g.DrawString(s, f, b, (int)(m_H.Scale * x)+1, 1);
-							if (chkDispGridLine.Checked && 1 < m_H.HorizontalScaleDistance)
+							g.DrawString(s, f, b, (int)(m_hScale.Scale * x)+1, 1);
+							if (chkDispGridLine.Checked && 1 < m_hScale.HorizontalScaleDistance)
 							{
-								double dSub = m_H.Scale * m_vol.SectorCount * 2 / m_H.HorizontalScaleDistance;
-								for(int i = 1;i < m_H.HorizontalScaleDistance;i++)
+								double dSub = m_hScale.Scale * m_vol.SectorCount * 2 / m_hScale.HorizontalScaleDistance;
+								for(int i = 1;i < m_hScale.HorizontalScaleDistance;i++)
 								{
 									// Sub-labels give the sector offset, in 256-byte units, at
 									// each subdivision of the track.
-									string s2 = String.Format("({0})", (int)(i * m_vol.SectorCount / m_H.HorizontalScaleDistance * 2));
+									string s2 = String.Format("({0})", i * m_vol.SectorCount / m_hScale.HorizontalScaleDistance * 2);
 									SizeF sz = g.MeasureString(s2, f);
-									g.DrawString(s2, f, b, (int)(m_H.Scale * x + 1 + i * dSub - sz.Width/2), (int)(picHScale.Height - sz.Height - 1));
+									g.DrawString(s2, f, b, (int)(m_hScale.Scale * x + 1 + i * dSub - sz.Width/2), (int)(picHScale.Height - sz.Height - 1));
 								}
 							
 							}
@@ -843,14 +843,14 @@ namespace FenvinixVol2K
 						Graphics g = e.Graphics;
 						for(int y = 0;y < m_vol.CylinderCount;y += VStep)
 						{
-							if (0 < y) g.DrawLine(pn, 0, (int)(m_V.Scale * (y-1)), picVScale.Width, (int)(m_V.Scale * (y-1)));
+							if (0 < y) g.DrawLine(pn, 0, (int)(m_vScale.Scale * (y-1)), picVScale.Width, (int)(m_vScale.Scale * (y-1)));
 
 							string s = y == 0 ? "1" : y.ToString();
 							SizeF z = g.MeasureString(s, f);
 							// Cylinder 0 is labelled "1" and later labels sit one row above y,
 							// matching the grid lines, so the ticks read 1, VStep, 2·VStep and so
 							// on.
-							g.DrawString(s, f, b, picVScale.Width - z.Width - 1, (int)(m_V.Scale * (y==0 ? y : y-1)+1));
+							g.DrawString(s, f, b, picVScale.Width - z.Width - 1, (int)(m_vScale.Scale * (y==0 ? y : y-1)+1));
 						}
 					}
 				}
