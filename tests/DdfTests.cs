@@ -40,14 +40,14 @@ namespace Tests
         }
 
         /// <summary>File > Save on the 表 tab, with the export dialog filled in as a user would.</summary>
-        string Export(frmDdfViewer f, string strKugiri, string strQuate, frmSaveTable.EItemName eItemName, params RowArea[] ras)
+        string Export(frmDdfViewer f, string strKugiri, string strQuote, frmSaveTable.EItemName eItemName, params RowArea[] ras)
         {
             Ui.WhenShown(d => d is frmSaveTable, d =>
             {
                 var dlg = (frmSaveTable)d;
                 dlg.FileName = m_out;
                 dlg.ItemKugiri = strKugiri;
-                dlg.StrQuate = strQuate;
+                dlg.StrQuote = strQuote;
                 dlg.DispItemName = eItemName;
                 if (ras.Length > 0)
                 {

@@ -16,7 +16,7 @@ namespace FenvinixVol2K
         VolumeCollection m_vol;
         DataDictionary m_dd = null;
         RecordDefinition m_rd = null;
-        RowBuffer m_cs = null;
+        RowBuffer m_rowBuffer = null;
         ListViewItemComparer m_listViewItemSorter = null;
         string m_strDdfId = null;
         SortedKeyEntryList m_ske = null;
@@ -32,7 +32,7 @@ namespace FenvinixVol2K
         int m_selectedTabIndex = -1;
 
         string m_strItemKugiri = "\t";
-        string m_strStrQuart = "\"";
+        string m_strQuote = "\"";
         bool m_bTrimEnd = true;
         frmSaveTable.EItemName m_eItemName = frmSaveTable.EItemName.ItemJK;
 
@@ -264,8 +264,8 @@ namespace FenvinixVol2K
                         FileDirectory fd = vol.GetFileDirectory(ffn) as FileDirectory;
                         if (fd != null)
                         {
-                            nRecord = (long)fd.RecordCount;
-                            nAllocateRecord = (long)fd.AllocatedRecordCount;
+                            nRecord = fd.RecordCount;
+                            nAllocateRecord = fd.AllocatedRecordCount;
                             nShiyoritsu = nAllocateRecord > 0 ? (long)(nRecord * 100.0 / nAllocateRecord) : 0;
                             strVolumeName = fd.Vol.VolumeName;
                             strHensei = fd.FileOrganization.ToString() + fd.FileType.ToString();
@@ -371,16 +371,16 @@ namespace FenvinixVol2K
                         {
                             if (Ebcdic.ThisSettings.IsDdfZeroSuppress)
                             {
-                                int nSing = 0;
+                                int nSign = 0;
 
                                 if (strData[0] == '-')
                                 {
-                                    nSing = -1;
+                                    nSign = -1;
                                     strData = strData.Substring(1);
                                 }
                                 else if (strData[0] == '+')
                                 {
-                                    nSing = +1;
+                                    nSign = +1;
                                     strData = strData.Substring(1);
                                 }
 
@@ -418,11 +418,11 @@ namespace FenvinixVol2K
                                     }
                                 }
 
-                                if (nSing > 0)
+                                if (nSign > 0)
                                 {
                                     strData = "+" + strData;
                                 }
-                                else if (nSing < 0)
+                                else if (nSign < 0)
                                 {
                                     strData = "-" + strData;
                                 }
@@ -541,13 +541,13 @@ namespace FenvinixVol2K
             }
             else
             {
-                if (!m_cs.ContainsKey(key.RecordNo))
+                if (!m_rowBuffer.ContainsKey(key.RecordNo))
                 {
                     object[] data = ReadDataRecord(vol, rd, key, true, "", true);
 
                     if (data != null)
                     {
-                        m_cs.SetRowValues(data, key.RecordNo);
+                        m_rowBuffer.SetRowValues(data, key.RecordNo);
                     }
 
                     bResult = false;
@@ -583,7 +583,7 @@ namespace FenvinixVol2K
 
         object[] GetRowValues(int rowIndex)
         {
-            object[] values = m_cs.GetRowValues(rowIndex);
+            object[] values = m_rowBuffer.GetRowValues(rowIndex);
             if (values == null)
             {
                 dgvTable1.IsBusy = true;
@@ -603,7 +603,7 @@ namespace FenvinixVol2K
                         this.onReadRecordEvent(m_vol, m_rd, rki);
                     }
 
-                    values = m_cs.GetRowValues(rowIndex);
+                    values = m_rowBuffer.GetRowValues(rowIndex);
                 }
                 finally
                 {
@@ -620,8 +620,6 @@ namespace FenvinixVol2K
             object[] values = GetRowValues(e.RowIndex);
             if (values != null)
             {
-                int nCol = 0;
-
                 int nIndex = 0;
                 for (int i = 0; i < m_rd.Columns.Count; i++)
                 {
@@ -629,8 +627,7 @@ namespace FenvinixVol2K
                     {
                         if (nIndex == e.ColumnIndex)
                         {
-                            nCol = i;
-                            e.Value = values[nCol].ToString();
+                            e.Value = values[i].ToString();
                             return;
                         }
                         nIndex++;
@@ -733,9 +730,9 @@ namespace FenvinixVol2K
                     {
                         #region 項目定義
 
-                        ucFields1.Kihonhyomei = item.SubItems[1].Text;
-                        ucFields1.Kihonhyonosetsumei = item.SubItems[2].Text;
-                        ucFields1.YukoRecordSu = DorreRex.CMisc.ToInt32(item.SubItems[3].Text.Replace(",", ""));
+                        ucFields1.Kihonhyomei = item.SubItems[(int)ETablesIndex.Kihonhyomei].Text;
+                        ucFields1.Kihonhyonosetsumei = item.SubItems[(int)ETablesIndex.Kihonhyonosetsumei].Text;
+                        ucFields1.YukoRecordSu = DorreRex.CMisc.ToInt32(item.SubItems[(int)ETablesIndex.YukoRecordSu].Text.Replace(",", ""));
                         ucFields1.Columns = m_rd.Columns;
                         ucFields1.CheckAll = true;
 
@@ -886,7 +883,7 @@ namespace FenvinixVol2K
                                         if (!fdr.IsValidE1S5R2(e1s5r2Chk))
                                         {
                                             int nBlocks = (int)((fdr.ExtentEnd((int)e1s5r2Chk.E1) - fdr.ExtentStart((int)e1s5r2Chk.E1)) / fdr.BlockLength);
-                                            if ((long)(e1s5r2Chk.S5 & 0x0000ffff) < nBlocks)
+                                            if ((e1s5r2Chk.S5 & 0x0000ffff) < nBlocks)
                                             {
                                                 e1s5r2Chk = new E1S5R2((e1s5r2Chk.S5 & 0x000F0000) >> 16, e1s5r2Chk.S5 & 0x0000ffff, e1s5r2Chk.R2);
                                                 if (fdr.IsValidE1S5R2(e1s5r2Chk))
@@ -905,7 +902,7 @@ namespace FenvinixVol2K
                 else
                 {
                     kec = new uint[fdr.AllocatedRecordCount];
-                    for (int nEx = 0, nCount = 0; nEx < 5 && nCount < kec.Length; nEx++)
+                    for (int nEx = 0, nCount = 0; nEx < FileDirectory.ExtentCount && nCount < kec.Length; nEx++)
                     {
                         int nBlock = 0;
                         for (long n = fdr.ExtentStart(nEx); n + fdr.BlockLength <= fdr.ExtentEnd(nEx) && n != -1 && nCount < kec.Length; n += fdr.BlockLength)
@@ -927,9 +924,9 @@ namespace FenvinixVol2K
 
         void BufferClear()
         {
-            if (m_cs != null)
+            if (m_rowBuffer != null)
             {
-                m_cs.Clear();
+                m_rowBuffer.Clear();
                 dgvTable1.Rows.Clear();
                 dgvTable1.Columns.Clear();
                 dgvTable1.ForceUpdate();
@@ -1024,11 +1021,11 @@ namespace FenvinixVol2K
 
                             lblKihonhyomei.Text = item.SubItems[(int)ETablesIndex.Kihonhyomei].Text;
                             lblKihonhyonosetsumei.Text = item.SubItems[(int)ETablesIndex.Kihonhyonosetsumei].Text;
-                            lblYukoRecordSu.Text = item.SubItems[(int)ETablesIndex.YukoRecordSu].Text.ToString();
+                            lblYukoRecordSu.Text = item.SubItems[(int)ETablesIndex.YukoRecordSu].Text;
 
                             if (lvKeyList.SelectedItems.Count > 0)
                             {
-                                lblKeyFileID.Text = lvKeyList.SelectedItems[0].SubItems[(int)EKeyListIndex.KeyFileID].Text.ToString();
+                                lblKeyFileID.Text = lvKeyList.SelectedItems[0].SubItems[(int)EKeyListIndex.KeyFileID].Text;
                             }
                             else
                             {
@@ -1043,7 +1040,7 @@ namespace FenvinixVol2K
                                 #region 表の内容
 
                                 dgvTable1.RowCount = 0;
-                                m_cs = new RowBuffer(1000);
+                                m_rowBuffer = new RowBuffer(1000);
 
                                 dgvTable1.Rows.Clear();
                                 dgvTable1.Columns.Clear();
@@ -1152,13 +1149,13 @@ namespace FenvinixVol2K
                 }
                 else
                 {
-                    object[] data = ReadDataRecord(vol, rd, key, m_bTrimEnd, m_strStrQuart, false);
+                    object[] data = ReadDataRecord(vol, rd, key, m_bTrimEnd, m_strQuote, false);
 
                     if (data != null)
                     {
                         bool bItemKugiri = true;
 
-                        if (rd.IsMatchingRecord(data, m_strStrQuart))
+                        if (rd.IsMatchingRecord(data, m_strQuote))
                         {
                             for (int i = 0; i < data.Length; i++)
                             {
@@ -1290,7 +1287,7 @@ namespace FenvinixVol2K
                                 {
                                     if (saveFileDialog1.FileName.ToLower().EndsWith(".cs"))
                                     {
-                                        string[] strs = cmbDdf.Text.ToString().Split(':');
+                                        string[] strs = cmbDdf.Text.Split(':');
                                         if (strs.Length == 2)
                                         {
                                             FenvinixVolSystem.ThisSystem.SetMessageText("DDF基本表定義をC#ソースに変換しています．．．");
@@ -1368,7 +1365,7 @@ namespace FenvinixVol2K
 
                                 frmSave.FileName = String.Format("{0}\\{1}.txt", Ebcdic.ThisSettings.SaveTableFolderName, m_rd.Data.ID.FileName);
                                 frmSave.ItemKugiri = m_strItemKugiri;
-                                frmSave.StrQuate = m_strStrQuart;
+                                frmSave.StrQuote = m_strQuote;
                                 frmSave.DispItemName = m_eItemName;
 
                                 RowAreaCollection rac = new RowAreaCollection();
@@ -1382,7 +1379,7 @@ namespace FenvinixVol2K
                                     FenvinixVol2K.Properties.Settings.Default.Save();
 
                                     m_strItemKugiri = frmSave.ItemKugiri;
-                                    m_strStrQuart = frmSave.StrQuate;
+                                    m_strQuote = frmSave.StrQuote;
                                     m_eItemName = frmSave.DispItemName;
                                     m_bTrimEnd = frmSave.IsTrimEnd;
                                     rac = frmSave.RowAreas;
@@ -1414,18 +1411,18 @@ namespace FenvinixVol2K
 
                                                         if (m_eItemName == frmSaveTable.EItemName.ItemJK || m_eItemName == frmSaveTable.EItemName.ItemKJ)
                                                         {
-                                                            m_sw.Write(m_strStrQuart);
+                                                            m_sw.Write(m_strQuote);
                                                             m_sw.Write(m_eItemName == frmSaveTable.EItemName.ItemJK ? ur.ColumnJName.Trim() : ur.ColumnName.Trim());
                                                             m_sw.Write("(");
                                                             m_sw.Write(m_eItemName == frmSaveTable.EItemName.ItemJK ? ur.ColumnName.Trim() : ur.ColumnJName.Trim());
                                                             m_sw.Write(")");
-                                                            m_sw.Write(m_strStrQuart);
+                                                            m_sw.Write(m_strQuote);
                                                         }
                                                         else
                                                         {
-                                                            m_sw.Write(m_strStrQuart);
+                                                            m_sw.Write(m_strQuote);
                                                             m_sw.Write(m_eItemName == frmSaveTable.EItemName.ItemJ ? ur.ColumnJName.Trim() : ur.ColumnName.Trim());
-                                                            m_sw.Write(m_strStrQuart);
+                                                            m_sw.Write(m_strQuote);
                                                         }
 
                                                         bItemKugiri = false;
@@ -1634,11 +1631,10 @@ namespace FenvinixVol2K
                                         }
                                     }
 
-                                    string str_01 = D.GetString(bufT, 1, 17).TrimEnd();
-                                    string str_02 = J.GetString(bufT, 31, 18).TrimEnd();
-                                    string str_03 = strFilename.TrimEnd();
-                                    string str_04 = J.GetString(bufT, 101, 10).TrimEnd();
-                                    long nRecordLength_ = nRecordLength;
+                                    string strTableName = D.GetString(bufT, 1, 17).TrimEnd();
+                                    string strTableDescription = J.GetString(bufT, 31, 18).TrimEnd();
+                                    string strTrimmedFileName = strFilename.TrimEnd();
+                                    string strDdName = J.GetString(bufT, 101, 10).TrimEnd();
                                     string strVolumeName_ = strVolumeName.TrimEnd();
                                     string strHensei_ = strHensei.TrimEnd();
 
@@ -1647,29 +1643,29 @@ namespace FenvinixVol2K
                                     {
                                         foreach (UDRecord ur in rd.Columns)
                                         {
-                                            string item1 = ur.ColumnName.TrimEnd();
-                                            string item2 = ur.ColumnJName.TrimEnd();
-                                            char ch_item3 = ur.Type;
-                                            int n_item4 = ur.Position;
-                                            int n_item5 = ur.Width1;
-                                            int n_item6 = ur.Width2;
-                                            bool b_item7 = ur.IsNumeric;
+                                            string strColumnName = ur.ColumnName.TrimEnd();
+                                            string strColumnJName = ur.ColumnJName.TrimEnd();
+                                            char chType = ur.Type;
+                                            int nPosition = ur.Position;
+                                            int nWidth1 = ur.Width1;
+                                            int nWidth2 = ur.Width2;
+                                            bool bNumeric = ur.IsNumeric;
 
                                             sbBuff.AppendFormat("{0:0000}\t", (i * 1000) + nTableNo);
-                                            sbBuff.AppendFormat("{0}\t", str_01);
-                                            sbBuff.AppendFormat("{0}\t", str_02);
-                                            sbBuff.AppendFormat("{0}\t", str_03);
-                                            sbBuff.AppendFormat("{0}\t", str_04);
-                                            sbBuff.AppendFormat("{0}\t", nRecordLength_);
+                                            sbBuff.AppendFormat("{0}\t", strTableName);
+                                            sbBuff.AppendFormat("{0}\t", strTableDescription);
+                                            sbBuff.AppendFormat("{0}\t", strTrimmedFileName);
+                                            sbBuff.AppendFormat("{0}\t", strDdName);
+                                            sbBuff.AppendFormat("{0}\t", nRecordLength);
                                             sbBuff.AppendFormat("{0}\t", strVolumeName_);
                                             sbBuff.AppendFormat("{0}\t", strHensei_);
-                                            sbBuff.AppendFormat("{0}\t", item1);
-                                            sbBuff.AppendFormat("{0}\t", item2);
-                                            sbBuff.AppendFormat("{0}\t", ch_item3);
-                                            sbBuff.AppendFormat("{0}\t", n_item4);
-                                            sbBuff.AppendFormat("{0}\t", n_item5);
-                                            sbBuff.AppendFormat("{0}\t", n_item6);
-                                            sbBuff.AppendFormat("{0}\r\n", b_item7 ? 1 : 0);
+                                            sbBuff.AppendFormat("{0}\t", strColumnName);
+                                            sbBuff.AppendFormat("{0}\t", strColumnJName);
+                                            sbBuff.AppendFormat("{0}\t", chType);
+                                            sbBuff.AppendFormat("{0}\t", nPosition);
+                                            sbBuff.AppendFormat("{0}\t", nWidth1);
+                                            sbBuff.AppendFormat("{0}\t", nWidth2);
+                                            sbBuff.AppendFormat("{0}\r\n", bNumeric ? 1 : 0);
                                         }
 
                                         nTableNo++;
@@ -1728,32 +1724,32 @@ namespace FenvinixVol2K
                                         FileDirectory fd = vol2.GetFileDirectory(ffn) as FileDirectory;
                                         if (fd != null)
                                         {
-                                            nRecord = (long)fd.RecordCount;
+                                            nRecord = fd.RecordCount;
                                             break;
                                         }
                                     }
 
-                                    string str_01 = D.GetString(bufT, 1, 17).TrimEnd();
-                                    string str_02 = J.GetString(bufT, 31, 18).TrimEnd();
-                                    long nRecordLength_ = nRecord;
+                                    string strTableName = D.GetString(bufT, 1, 17).TrimEnd();
+                                    string strTableDescription = J.GetString(bufT, 31, 18).TrimEnd();
+                                    long nRecordCount = nRecord;
 
                                     if (rd.LoadRecordDefinition(ske, vol, dd.Ddf, bufT))
                                     {
                                         foreach (UDRecord ur in rd.Columns)
                                         {
-                                            string item1 = ur.ColumnName.TrimEnd();
-                                            string item2 = ur.ColumnJName.TrimEnd();
-                                            char ch_item3 = ur.Type;
-                                            int n_item5 = ur.Width1;
+                                            string strColumnName = ur.ColumnName.TrimEnd();
+                                            string strColumnJName = ur.ColumnJName.TrimEnd();
+                                            char chType = ur.Type;
+                                            int nWidth1 = ur.Width1;
 
-                                            sbBuff.AppendFormat("{0}\t", str_01);
-                                            sbBuff.AppendFormat("{0}\t", item1);
-                                            sbBuff.AppendFormat("{0}\t", n_item5);
+                                            sbBuff.AppendFormat("{0}\t", strTableName);
+                                            sbBuff.AppendFormat("{0}\t", strColumnName);
+                                            sbBuff.AppendFormat("{0}\t", nWidth1);
                                             sbBuff.AppendFormat("{0:0000}\t", (i * 1000) + nTableNo);
-                                            sbBuff.AppendFormat("{0}\t", str_02);
-                                            sbBuff.AppendFormat("{0}\t", item2);
-                                            sbBuff.AppendFormat("{0}\t", nRecordLength_);
-                                            sbBuff.AppendFormat("{0}\r\n", ch_item3);
+                                            sbBuff.AppendFormat("{0}\t", strTableDescription);
+                                            sbBuff.AppendFormat("{0}\t", strColumnJName);
+                                            sbBuff.AppendFormat("{0}\t", nRecordCount);
+                                            sbBuff.AppendFormat("{0}\r\n", chType);
                                         }
 
                                         nTableNo++;

@@ -26,8 +26,8 @@ namespace FenvinixVol2K
         public frmFdfViewer(DorreRex.FenvinixName an, bool bTabPageView) : this()
         {
             int count = 0;
-            int count1 = 0;
-            int p = -1;
+            int nVolumeIndex = 0;
+            int nOldPer = -1;
 
             // A -1 value is passed for progress here, before any volume has been read.
             FenvinixVolSystem.ThisSystem.SetMessageText("ファイルディレクトリファイルを読み込んでいます...", -1, -1);
@@ -74,16 +74,16 @@ namespace FenvinixVol2K
                     // entries. With 4 volumes it reports 0, 12, 25 and 37; the next load step
                     // presumably fills the rest. vc.Count is at least 1 whenever the loop body
                     // runs, so the division cannot be by zero.
-                    int per = (count1 * 50 / vc.Count);
+                    int per = (nVolumeIndex * 50 / vc.Count);
                     // The status text is only redrawn when the whole-percent value changes, so
                     // many small volumes do not flood the status line with identical updates.
-                    if (per != p)
+                    if (per != nOldPer)
                     {
                         FenvinixVolSystem.ThisSystem.SetMessageText(string.Format("ファイルディレクトリファイルを読み込んでいます ({0}%)...", (object)per), per, -1);
-                        p = per;
+                        nOldPer = per;
                     }
 
-                    count1++;
+                    nVolumeIndex++;
                 }
             }
             else
@@ -100,14 +100,14 @@ namespace FenvinixVol2K
                 {
                     lstAll.AddRange(vl.GetFileDirectories());
 
-                    int per = (count1 * 50 / vc.Count);
-                    if (per != p)
+                    int per = (nVolumeIndex * 50 / vc.Count);
+                    if (per != nOldPer)
                     {
                         FenvinixVolSystem.ThisSystem.SetMessageText(string.Format("ファイルディレクトリファイルを読み込んでいます ({0}%)...", (object)per), per, -1);
-                        p = per;
+                        nOldPer = per;
                     }
 
-                    count1++;
+                    nVolumeIndex++;
                 }
 
                 UcFdfViewer ucFdfViewer = new UcFdfViewer(lstAll.ToArray());

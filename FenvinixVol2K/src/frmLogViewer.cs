@@ -13,7 +13,7 @@ namespace FenvinixVol2K
     {
         VolumeCollection m_vol;
         List<FileDirectoryR> m_logs;
-        ObjectBuffer<ListViewItem> m_obj;
+        ObjectBuffer<ListViewItem> m_itemCache;
         JobLog m_job;
         List<long> m_bgIndex;
 
@@ -91,7 +91,7 @@ namespace FenvinixVol2K
             this.m_logs = new List<FileDirectoryR>();
             // Cache of built list rows keyed by item index; the 100 passed here is its constructor
             // argument.
-            this.m_obj = new ObjectBuffer<ListViewItem>(100);
+            this.m_itemCache = new ObjectBuffer<ListViewItem>(100);
             this.m_job = null;
 
             // Record numbers of the most recently refreshed top rows, newest first, used for the
@@ -155,7 +155,7 @@ namespace FenvinixVol2K
 
             // The row cache and shading history belong to the old log and must be emptied before
             // the list shows the new one.
-            this.m_obj.Clear();
+            this.m_itemCache.Clear();
             this.m_bgIndex.Clear();
 
             this.lvLog.Columns.Clear();
@@ -254,8 +254,8 @@ namespace FenvinixVol2K
         {
             //LisviewItem の取得
             ListViewItem item;
-            if (this.m_obj != null)
-                item = this.m_obj.GetValue((long)e.ItemIndex);
+            if (this.m_itemCache != null)
+                item = this.m_itemCache.GetValue((long)e.ItemIndex);
             else
                 item = null;
 
@@ -341,8 +341,8 @@ namespace FenvinixVol2K
 
                 // Blank rows are cached too, so an invalid record stays blank until the cache is
                 // cleared.
-                if (this.m_obj != null)
-                    this.m_obj.SetValue(item, e.ItemIndex);
+                if (this.m_itemCache != null)
+                    this.m_itemCache.SetValue(item, e.ItemIndex);
             }
 
             //JobLogItemの背景を灰色から徐々に白く色付けを行う
@@ -397,8 +397,8 @@ namespace FenvinixVol2K
                     // newest.
                     this.m_job.Update();
 
-                    if (this.m_obj != null)
-                        this.m_obj.Clear();
+                    if (this.m_itemCache != null)
+                        this.m_itemCache.Clear();
 
                     //表示されていた先頭行のレコードから背景色を初期化する
                     JobLogItem ji = this.m_job.GetJobLogItem(0);
@@ -479,8 +479,7 @@ namespace FenvinixVol2K
                 //拡張子が未指定なら自動で付ける
                 if (System.IO.Path.GetExtension(fn).Trim().Length == 0)
                 {
-                    int i = this.saveFileDialog1.FilterIndex;
-                    switch (i)
+                    switch (this.saveFileDialog1.FilterIndex)
                     {
                         case 1:
                             fn += ".txt";

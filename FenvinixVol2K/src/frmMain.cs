@@ -558,7 +558,7 @@ namespace FenvinixVol2K
          }));
       }
 
-      private void itemSpool1_Click(object sender, EventArgs e)
+      private void itemSpdir_Click(object sender, EventArgs e)
       {
           TryAndCatch(new Action(delegate()
          {
@@ -686,7 +686,7 @@ namespace FenvinixVol2K
             ToolStripMenuItem mcCategoryJsl = fileItem.DropDownItems.Add(fenvinixName.Name + " - &JSL") as ToolStripMenuItem;
             ToolStripMenuItem muCategorySpl = fileItem.DropDownItems.Add(fenvinixName.Name + " - &SPL") as ToolStripMenuItem;
             ToolStripMenuItem mcCategorySpool = muCategorySpl.DropDownItems.Add(fenvinixName.Name + " - &SPOOL") as ToolStripMenuItem;
-            ToolStripMenuItem mcCategorySpool1 = muCategorySpl.DropDownItems.Add(fenvinixName.Name + " - SYS@SP&DIR") as ToolStripMenuItem;
+            ToolStripMenuItem mcCategorySpdir = muCategorySpl.DropDownItems.Add(fenvinixName.Name + " - SYS@SP&DIR") as ToolStripMenuItem;
             ToolStripMenuItem mcCategoryLog = fileItem.DropDownItems.Add(fenvinixName.Name + " - &LOG") as ToolStripMenuItem;
             ToolStripMenuItem mcCategoryMsd = fileItem.DropDownItems.Add(fenvinixName.Name + " - &MSD") as ToolStripMenuItem;
             fileItem.DropDownItems.Add("-");
@@ -696,7 +696,7 @@ namespace FenvinixVol2K
             // items such as FDF and SPL have no Tag and no Click handler.
             mcCategorySpool.Tag = fenvinixName;
             mcCategoryFDF.Tag = fenvinixName;
-            mcCategorySpool1.Tag = fenvinixName;
+            mcCategorySpdir.Tag = fenvinixName;
             mcCategoryFdf1.Tag = fenvinixName;
             mcCategoryLog.Tag = fenvinixName;
             mcCategoryMsd.Tag = fenvinixName;
@@ -713,7 +713,7 @@ namespace FenvinixVol2K
             mcCategoryPml.Click += new EventHandler(this.itemPml_Click);
             mcCategoryJsl.Click += new EventHandler(this.itemJsl_Click);
             mcCategorySpool.Click += new EventHandler(this.itemSpool_Click);
-            mcCategorySpool1.Click += new EventHandler(this.itemSpool1_Click);
+            mcCategorySpdir.Click += new EventHandler(this.itemSpdir_Click);
             mcCategoryLog.Click += new EventHandler(this.itemLog_Click);
             mcCategoryMsd.Click += new EventHandler(this.itemMsdViewer_Click);
             mcCategoryBackupRestore.Click += new EventHandler(this.itemBackupRestore_Click);
@@ -780,12 +780,12 @@ namespace FenvinixVol2K
          while (bChg);
 
          // The list is rebuilt from the current MDI children each time, and the active child is
-         // checked. Each item's Tag holds its form so mm_Click can find it.
+         // checked. Each item's Tag holds its form so mdiChildMenuItem_Click can find it.
          foreach (Form c in MdiChildren)
          {
             ToolStripMenuItem it = new ToolStripMenuItem(c.Text);
             it.Tag = c;
-            it.Click += new EventHandler(mm_Click);
+            it.Click += new EventHandler(mdiChildMenuItem_Click);
             it.Checked = ActiveMdiChild.Equals(c);
             mnuWindow.DropDown.Items.Add(it);
          }
@@ -793,7 +793,7 @@ namespace FenvinixVol2K
          mnuWindowMdiChildSeparator.Visible = (MdiChildren.Length > 0);
       }
 
-      private void mm_Click(object sender, EventArgs e)
+      private void mdiChildMenuItem_Click(object sender, EventArgs e)
       {
          TryAndCatch(new Action(delegate()
          {
@@ -891,26 +891,26 @@ namespace FenvinixVol2K
       /// </summary>
       private void mnuTool_DropDownOpening(object sender, EventArgs e)
       {
+         bool bHasFileData = false;
          bool bSelected = false;
-         bool bItem = false;
          if (ActiveMdiChild != null)
          {
             frmFdfViewer fdv = ActiveMdiChild as frmFdfViewer;
             if (fdv != null)
             {
-               bItem = fdv.IsItemSelected;
-               if (bItem)
+               bSelected = fdv.IsItemSelected;
+               if (bSelected)
                {
                   FileDirectory fd = fdv.SelectedFileDirectoryBaseItem as FileDirectory;
                   if (fd != null)
                   {
-                     bSelected = (0 < fd.Length);
+                     bHasFileData = (0 < fd.Length);
                   }
                }
             }
          }
-         mnuToolFileDump.Enabled = bSelected;
-         mnuToolVolumeDump.Enabled = bItem;
+         mnuToolFileDump.Enabled = bHasFileData;
+         mnuToolVolumeDump.Enabled = bSelected;
 
          mnuToolRefresh.Enabled = (ActiveMdiChild is frmFdfViewer);
       }

@@ -46,8 +46,8 @@ namespace FenvinixVol2K
 
             this.tbcMsdViewer.TabPages.Clear();
 
-            int count1 = 0;
-            int p = -1;
+            int nVolumeIndex = 0;
+            int nOldPer = -1;
             foreach (DorreRex.Volume vl in vc.Values)
             {
                 DorreRex.FileDirectoryBase[] fdbs = vl.GetFileDirectories();
@@ -78,14 +78,14 @@ namespace FenvinixVol2K
 
                 // Progress covers only 0–49% and is counted per volume. The text is refreshed only
                 // when the whole-percent value changes.
-                int per = (count1 * 50 / vc.Count);
-                if (per != p)
+                int per = (nVolumeIndex * 50 / vc.Count);
+                if (per != nOldPer)
                 {
                     FenvinixVolSystem.ThisSystem.SetMessageText(string.Format("ファイルディレクトリファイルを読み込んでいます ({0}%)...", (object)per), per, -1);
-                    p = per;
+                    nOldPer = per;
                 }
 
-                count1++;
+                nVolumeIndex++;
             }
 
             FenvinixVolSystem.ThisSystem.SetMessageTextAutoClear(string.Format("{0:#,##0}件のファイルディレクトリを読込みました", count), 1500);

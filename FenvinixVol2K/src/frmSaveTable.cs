@@ -154,7 +154,7 @@ namespace FenvinixVol2K
         /// <summary>
         /// 文字列囲み文字
         /// </summary>
-        public string StrQuate
+        public string StrQuote
         {
             get
             {
@@ -466,18 +466,16 @@ namespace FenvinixVol2K
                              this.lvRowArea.Items.Count > 1 &&
                 this.lvRowArea.SelectedItems[0].Index < this.lvRowArea.Items.Count - 1)
             {
-                // Here upItem is the row below the selection; the names are mirrored from the Up
-                // handler.
-                ListViewItem upItem = this.lvRowArea.Items[this.lvRowArea.SelectedItems[0].Index + 1];
-                ListViewItem downItem = this.lvRowArea.SelectedItems[0];
+                ListViewItem belowItem = this.lvRowArea.Items[this.lvRowArea.SelectedItems[0].Index + 1];
+                ListViewItem selectedItem = this.lvRowArea.SelectedItems[0];
 
-                this.SwapItemText(upItem, downItem);
+                this.SwapItemText(belowItem, selectedItem);
 
                 // The selection follows the data to the row below.
-                upItem.Selected = true;
-                downItem.Selected = false;
+                belowItem.Selected = true;
+                selectedItem.Selected = false;
 
-                upItem.EnsureVisible();
+                belowItem.EnsureVisible();
             }
         }
 

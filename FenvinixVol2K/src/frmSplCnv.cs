@@ -101,7 +101,6 @@ namespace FenvinixVol2K
       if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
       {
         cboOutputFile.Text = saveFileDialog1.FileName;
-        int nType = saveFileDialog1.FilterIndex;
       }
     }
 

@@ -30,8 +30,7 @@ namespace FenvinixVol2K
         FileDirectoryBase[] arrFileDir = vol.GetFileDirectories(FileDirectoryBase.EFileType.SPOOL);
         foreach (FileDirectoryBase fdb in arrFileDir)
         {
-          // Items read "file : volume". Later code splits on ':' and takes part 0 as the volume
-          // and part 1 as the file ID, the reverse of this order.
+          // Items read "file : volume": split on ':', part 0 is the file ID and part 1 the volume.
           cmbSpoolFileId.Items.Add(String.Format("{1} : {0}", vol.VolumeName, fdb.ID.FileName));
         }
         if (cmbSpoolFileId.Items.Count > 0)
@@ -47,11 +46,11 @@ namespace FenvinixVol2K
       {
         // A name containing ':' would shift the split parts.
         string[] arrItems = cmbSpoolFileId.SelectedItem.ToString().Split(new char[] { ':' });
-        string strVolumeName = arrItems[0].Trim();
-        string strFileId = arrItems[1].Trim();
-        if (m_vol.ContainsKey(strFileId))
+        string strFileId = arrItems[0].Trim();
+        string strVolumeName = arrItems[1].Trim();
+        if (m_vol.ContainsKey(strVolumeName))
         {
-          FileDirectory fd = m_vol[strFileId].GetFileDirectory(new FullFileName("", strVolumeName, "")) as FileDirectory;
+          FileDirectory fd = m_vol[strVolumeName].GetFileDirectory(new FullFileName("", strFileId, "")) as FileDirectory;
           if (fd != null)
           {
             txtSpoolText.Clear();
@@ -203,8 +202,8 @@ namespace FenvinixVol2K
       if (cmbSpoolFileId.SelectedItem != null)
       {
         string[] arrItems = cmbSpoolFileId.SelectedItem.ToString().Split(new char[] { ':' });
-        string strVolumeName = arrItems[0].Trim();
-        string strSaveFile = this.GetSaveFileName("ファイルの保存先を指定してください", strVolumeName);
+        string strFileId = arrItems[0].Trim();
+        string strSaveFile = this.GetSaveFileName("ファイルの保存先を指定してください", strFileId);
         if (strSaveFile.Length > 0)
         {
           // The extension test ignores case, so ".PDF" is saved as a PDF too.
@@ -226,7 +225,7 @@ namespace FenvinixVol2K
                 byte[] bytPdf = phw.CreatePdfImage(GetLines(txtSpoolText.Lines,
                                                             frmPdfSave.PageLineCount,
                                                             frmPdfSave.IncludeString),
-                                                            strVolumeName);
+                                                            strFileId);
                 // A PDF with zero pages is not written.
                 if (phw.PageCount > 0)
                 {

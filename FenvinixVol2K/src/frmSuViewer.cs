@@ -701,7 +701,7 @@ namespace FenvinixVol2K
             Regex copyRe = new Regex(@"^[0-9]{6} *COPY *([A-Z][0-9A-Z@-]*)");
 
             string[] ss;
-            string strSuName = ((DorreRex.FileDirectoryBase)csu.Su).ID.FileName;
+            string strSuName = csu.Su.ID.FileName;
             char cLineChar = Ebcdic.ThisSettings.CobolLineChar;
 
             // Trailing newlines are trimmed first so that no empty line is emitted at the end.
@@ -735,13 +735,13 @@ namespace FenvinixVol2K
                             // For example, a 30-character start and a 26-character end give 42
                             // fill characters before each. If a banner is longer than 72, PadLeft
                             // throws ArgumentOutOfRangeException.
-                            string strSpace = "".PadLeft(72 - ((strCopyStart.Length > strCopyEnd.Length) ? strCopyStart.Length : strCopyEnd.Length), cLineChar);
+                            string strFill = "".PadLeft(72 - ((strCopyStart.Length > strCopyEnd.Length) ? strCopyStart.Length : strCopyEnd.Length), cLineChar);
 
-                            sb.Append((strSpace + strCopyStart).PadRight(80, cLineChar) + "\r\n");
+                            sb.Append((strFill + strCopyStart).PadRight(80, cLineChar) + "\r\n");
                             sb.Append(GetCobolInsertCopyText(csu, strSuMemberName, csu.ReadText(strCopyName)));
                             // The extra blank line after the end banner separates the expanded
                             // block from the next source line.
-                            sb.Append((strSpace + strCopyEnd).PadRight(80, cLineChar) + "\r\n\r\n");
+                            sb.Append((strFill + strCopyEnd).PadRight(80, cLineChar) + "\r\n\r\n");
                             #endregion
                         }
                     }
