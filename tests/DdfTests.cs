@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 6: the DDF viewer (tables, items, table data), the table export and the C# source.</summary>
+    /// <summary>The DDF viewer (tables, items, table data), the table export and the C# source.</summary>
     public class DdfTests : IDisposable
     {
         readonly SampleImage m_s = new SampleImage();

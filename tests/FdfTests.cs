@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 5: the file directory viewer, the dump viewer and the disk-usage map.</summary>
+    /// <summary>The file directory viewer, the dump viewer and the disk-usage map.</summary>
     public class FdfTests : IDisposable
     {
         readonly SampleImage m_s = new SampleImage();

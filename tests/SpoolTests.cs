@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 8: the spool viewer and its PDF save, the SYS@SPDIR dialog, the spool converter.</summary>
+    /// <summary>The spool viewer and its PDF save, the SYS@SPDIR dialog, the spool converter.</summary>
     public class SpoolTests : IDisposable
     {
         readonly SampleImage m_s = new SampleImage();
