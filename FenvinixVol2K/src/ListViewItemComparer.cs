@@ -141,7 +141,7 @@ namespace FenvinixVol2K
 		}
 
 		/// <summary>
-		/// _modeがIntegerの際は、xInt、yOffsetをInt32.TryParse()によりInt値に変換する。
+		/// _modeがIntegerの際は、xInt、yIntをInt32.TryParse()によりInt値に変換する。
 		///				 String時は、String.Compareによる文字列一致での解析を行い、
 		/// 			Double時は、値の引算、DateTime時は、DateTime.Compareによる比較を行う
 		///				結果をintで返す。
