@@ -71,6 +71,42 @@ namespace Tests
         }
 
         [Fact]
+        public void DeleteKeyRemovesTheSelectedRowOnce()
+        {
+            using (new frmMain()) { }
+            string savedNames = Ebcdic.ThisSettings.FenvinixNames;
+            try
+            {
+                Ebcdic.ThisSettings.FenvinixNames = "FenvinixName.00000\tMYDISK\t/tmp\tu\tp\tIMG0\r\n" +
+                    "FenvinixName.00001\tMYDISK\t/tmp\tu\tp\tIMG1\r\nFenvinixName.00002\tMYDISK\t/tmp\tu\tp\tIMG2\r\n" +
+                    "FenvinixName.00003\tTEMP\t/tmp\tu\tp\tIMG3\r\n";
+                Ebcdic.ThisSettings.FenvinixMsd = null;
+                using (var opt = new frmOption())
+                {
+                    opt.Show();
+                    Application.DoEvents();
+                    var path = Ui.Get<UcMsdPath>(opt, "ucMsdPath1");
+                    // the grids' own Delete handling: an image row of MYDISK, then the registration TEMP
+                    foreach (var (grid, row) in new[] { (Ui.Get<DataGridView>(path, "dgvMsdName"), 1), (Ui.Get<DataGridView>(path, "dgvFenvinixName"), 1) })
+                    {
+                        grid.ClearSelection();
+                        grid.Rows[row].Selected = true;
+                        Assert.True((bool)Ui.Call(grid, "ProcessDeleteKey", Keys.Delete));
+                    }
+                    Ui.Get<Button>(opt, "btnOk").PerformClick();
+                }
+                Assert.Equal("FenvinixName.00000\tMYDISK\t/tmp\tu\tp\tIMG0\r\nFenvinixName.00001\tMYDISK\t/tmp\tu\tp\tIMG2\r\n",
+                             Ebcdic.ThisSettings.FenvinixNames);
+            }
+            finally
+            {
+                Ebcdic.ThisSettings.FenvinixNames = savedNames;
+                Ebcdic.ThisSettings.FenvinixMsd = null;
+                FenvinixVol2K.Properties.Settings.Default.Save();
+            }
+        }
+
+        [Fact]
         public void WindowLayoutIsRestoredAtStart()
         {
             var p = FenvinixVol2K.Properties.Settings.Default;

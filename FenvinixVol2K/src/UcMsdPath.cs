@@ -238,6 +238,25 @@ namespace FenvinixVol2K
 			}
 		}
 
+		private void dgvFenvinixName_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
+		{
+			// Mono's grid removes a row on Delete without raising UserDeletingRow (it keeps the
+			// new-entry row, so a row stands at the index after it): a registration still listed
+			// past the grid's rows is that row, and the row now at its index stands in for it.
+			if (e.RowIndex < this.dgvFenvinixName.RowCount && this.dgvFenvinixName.RowCount <= FenvinixVolSystem.ThisSystem.FenvinixMsd.Count)
+				dgvFenvinixName_UserDeletingRow(sender, new DataGridViewRowCancelEventArgs(this.dgvFenvinixName.Rows[e.RowIndex]));
+		}
+
+		private void dgvMsdName_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
+		{
+			// As dgvFenvinixName_RowsRemoved, for the images of the current registration.
+			if (e.RowIndex >= this.dgvMsdName.RowCount)
+				return;
+			int nRow = this.dgvFenvinixName.CurrentCell.RowIndex;
+			if (nRow < FenvinixVolSystem.ThisSystem.FenvinixMsd.Count && this.dgvMsdName.RowCount <= FenvinixVolSystem.ThisSystem.FenvinixMsd[nRow].Count)
+				dgvMsdName_UserDeletingRow(sender, new DataGridViewRowCancelEventArgs(this.dgvMsdName.Rows[e.RowIndex]));
+		}
+
 		private void dgvFenvinixName_CurrentCellChanged(object sender, EventArgs e)
 		{
 			if (this.dgvFenvinixName.CurrentCell != null)
@@ -334,6 +353,7 @@ namespace FenvinixVol2K
 			this.dgvFenvinixName.ColumnAdded += new DataGridViewColumnEventHandler(this.dgv_ColumnAdded);
 			this.dgvFenvinixName.CurrentCellChanged += new EventHandler(this.dgvFenvinixName_CurrentCellChanged);
 			this.dgvFenvinixName.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.dgvFenvinixName_UserDeletingRow);
+			this.dgvFenvinixName.RowsRemoved += new DataGridViewRowsRemovedEventHandler(this.dgvFenvinixName_RowsRemoved);
 			// 
 			// label2
 			// 
@@ -359,6 +379,7 @@ namespace FenvinixVol2K
 			this.dgvMsdName.CellValuePushed += new DataGridViewCellValueEventHandler(this.dgvMsdName_CellValuePushed);
 			this.dgvMsdName.ColumnAdded += new DataGridViewColumnEventHandler(this.dgv_ColumnAdded);
 			this.dgvMsdName.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.dgvMsdName_UserDeletingRow);
+			this.dgvMsdName.RowsRemoved += new DataGridViewRowsRemovedEventHandler(this.dgvMsdName_RowsRemoved);
 			// 
 			// label1
 			// 
