@@ -87,10 +87,10 @@ namespace Tests
                     Application.DoEvents();
                     var path = Ui.Get<UcMsdPath>(opt, "ucMsdPath1");
                     // the grids' own Delete handling: an image row of MYDISK, then the registration TEMP
-                    foreach (var (grid, row) in new[] { (Ui.Get<DataGridView>(path, "dgvMsdName"), 1), (Ui.Get<DataGridView>(path, "dgvFenvinixName"), 1) })
+                    foreach (var grid in new[] { Ui.Get<DataGridView>(path, "dgvMsdName"), Ui.Get<DataGridView>(path, "dgvFenvinixName") })
                     {
                         grid.ClearSelection();
-                        grid.Rows[row].Selected = true;
+                        grid.Rows[1].Selected = true;
                         Assert.True((bool)Ui.Call(grid, "ProcessDeleteKey", Keys.Delete));
                     }
                     Ui.Get<Button>(opt, "btnOk").PerformClick();
